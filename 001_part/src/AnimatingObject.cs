@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class AnimatingObject : MonoBehaviour {
+	
+	public int[] animationFrames;
+	public float frameDelay = 0.05f;
+	private int numberOfFrames;
+	private int currentFrameIndex;
+	private float animationTimer;
+	
+	public float tileWidth = 83;
+	public float tileHeight = 110;
+	public float tileSheetPixelWidth = 256;
+	public float tilesAcross = 2;
+	
+	// Use this for initialization
+	void Start () {
+		numberOfFrames = animationFrames.Length;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		animationTimer += Time.deltaTime;
+		
+		
+		if(animationTimer > frameDelay)
+		{
+			animationTimer = 0;
+			// Index wraps to 0, so an empty animationFrames array throws at the DrawFrame call.
+			currentFrameIndex++;
+			
+			if(currentFrameIndex >= animationFrames.Length)
+			{
+				currentFrameIndex = 0;
+			}
+		}
+		
+		DrawFrame(animationFrames[currentFrameIndex]);
+	}
+	
+	void DrawFrame(int frameToDraw)
+	{
+		float sortaU = 0;
+		float sortaV = 0;
+		float sortaX = 0;
+		float sortaY = 0;
+		
+		// Frames are numbered row by row from the top-left, tilesAcross per row; with 2 across,
+		// frame 3 is tileX 1, tileY 1.
+		int tileX = frameToDraw % (int)tilesAcross;
+		int tileY = frameToDraw / (int)tilesAcross;
+		
+		
+		sortaU = tileX * tileWidth;
+		sortaV = tileY * tileHeight;
+		
+		sortaX = sortaU + tileWidth;
+		sortaY = sortaV + tileHeight;
+		
+		
+		// V is flipped because texture V runs bottom-up, and both axes divide by the sheet width,
+		// so the sheet must be square. Frame 3 with 83x110 tiles on 256 gives offset (0.324,
+		// 0.141).
+		transform.renderer.sharedMaterial.mainTextureOffset = new Vector2((float)sortaU / (float)tileSheetPixelWidth, ((float)tileSheetPixelWidth - (float)sortaY) / (float)tileSheetPixelWidth);
+		// This writes the shared material, so every object using it shows the same frame.
+		transform.renderer.sharedMaterial.mainTextureScale = new Vector2(((float)sortaX - (float)sortaU) / tileSheetPixelWidth, ((float)sortaY - (float)sortaV) / tileSheetPixelWidth);
+	}
+}

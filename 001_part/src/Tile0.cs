@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile with id 0 that keeps every base default.
+/// </summary>
+public class Tile0 : Tile
+{
+	public Tile0()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 0;
+	}
+}

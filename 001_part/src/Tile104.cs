@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Flat tile with Tile1 collision and id 104.
+/// </summary>
+public class Tile104 : Tile1
+{
+	public Tile104()
+	{}
+	public override int GetTileID()
+	{
+		return 104;
+	}
+}

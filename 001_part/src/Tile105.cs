@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile with id 105 that keeps every base default.
+/// </summary>
+public class Tile105 : Tile
+{
+	public Tile105()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 105;
+	}
+}

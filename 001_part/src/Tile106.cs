@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile with id 106 that keeps every base default.
+/// </summary>
+public class Tile106 : Tile
+{
+	public Tile106()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 106;
+	}
+}

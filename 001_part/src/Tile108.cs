@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile with id 108 that keeps every base default.
+/// </summary>
+public class Tile108 : Tile
+{
+	public Tile108()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 108;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile with id 109 that keeps every base default.
+/// </summary>
+public class Tile109 : Tile
+{
+	public Tile109()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 109;
+	}
+}

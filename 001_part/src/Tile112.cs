@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Flat landing surface. It slams over the left three quarters when the point is low.
+/// </summary>
+public class Tile112 : Tile
+{
+	public Tile112()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 112;
+	}
+	public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+	{
+		return flatTileAngle;
+	}
+	public override bool CheckCollision(Transform skaterTransform,Transform collisionPoint, bool forceSnapTo )
+	{
+		
+		float tileYTop = tilePos.y + tileHeight / 2;
+
+		float skaterBottomPoint =  collisionPoint.position.y;
+		float yIntersect = tileYTop - skaterBottomPoint;
+		float skaterHalfWidth = tileWidth / 2.0f;
+		float totalHalfWidth = skaterHalfWidth + collisionBuffer;
+		if((yIntersect > totalHalfWidth)||(forceSnapTo))
+		{
+			
+			skaterTransform.position = new Vector3(skaterTransform.position.x,skaterTransform.position.y + (yIntersect-totalHalfWidth),skaterTransform.position.z);
+			return true;
+		}
+		
+		return false;
+	}
+	
+	
+	public override bool CheckSlam(Transform collisionPoint)
+	{
+		tileX = tilePos.x;
+		tileY = tilePos.y;
+		float skaterX = collisionPoint.position.x;
+		float skaterY = collisionPoint.position.y;
+		float skaterStartX = tilePos.x - (tileWidth/2);
+		// Example with tileWidth 4: a slam needs x less than 3 units from the left edge and y
+		// below centre + tileHeight/3.
+		if((skaterX < skaterStartX + (tileWidth/4)*3) &&
+			(skaterY < tileY + tileHeight/3 ))
+		{
+			return true;
+		}
+		
+		return false;
+	}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Flat landing surface. It slams past the first quarter when the point is low.
+/// </summary>
+public class Tile118 : Tile
+{
+	public Tile118()
+	{
+	}
+	
+	public override int GetTileID()
+	{
+		return 118;
+	}
+	
+	public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+	{
+		return flatTileAngle;
+	}
+	public override bool CheckCollision(Transform skaterTransform,Transform collisionPoint, bool forceSnapTo )
+	{
+		float tileYTop = tilePos.y + tileHeight / 2;
+
+		float skaterBottomPoint =  collisionPoint.position.y;
+		float yIntersect = tileYTop - skaterBottomPoint;
+		float skaterHalfWidth = tileWidth / 2.0f;
+		float totalHalfWidth = skaterHalfWidth + collisionBuffer;
+		if((yIntersect > totalHalfWidth)||(forceSnapTo))
+		{
+			
+			skaterTransform.position = new Vector3(skaterTransform.position.x,skaterTransform.position.y + (yIntersect-totalHalfWidth),skaterTransform.position.z);
+			return true;
+		}
+		
+		return false;
+	}
+	
+	
+	public override bool CheckSlam(Transform collisionPoint)
+	{
+		tileX = tilePos.x;
+		tileY = tilePos.y;
+		float skaterX = collisionPoint.position.x;
+		float skaterY = collisionPoint.position.y;
+		float skaterStartX = tilePos.x - (tileWidth/2);
+		if((skaterX > skaterStartX + tileWidth/4) &&
+			
+			(skaterY < tileY + tileHeight/4 ))
+		{
+			return true;
+		}
+		return false;
+	}
+}

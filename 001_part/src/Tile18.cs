@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Any contact with this tile counts as a slam, whatever the position.
+/// </summary>
+public class Tile18 : Tile
+{
+    public Tile18()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 18;
+    }
+
+    public override bool CheckSlam(Transform collisionPoint)
+    {
+        // always true;
+        return true;
+    }
+}

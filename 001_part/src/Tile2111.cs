@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile48; only the reported id differs.
+/// </summary>
+public class Tile2111 : Tile48
+{
+    public Tile2111()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 2111;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile72; only the reported id differs.
+/// </summary>
+public class Tile2113 : Tile72
+{
+    public Tile2113()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 2113;
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Tile2114 : Tile1
+{
+    public Tile2114()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 2114;
+    }
+
+    /// <summary>
+    /// Slam when the point is right of the tile centre and lower than collisionBuffer below it.
+    /// </summary>
+    public override bool CheckSlam(Transform collisionPoint)
+    {
+        // These assign the inherited fields rather than locals.
+        tileX = tilePos.x;
+        tileY = tilePos.y;
+
+
+        float skaterX = collisionPoint.position.x;
+        float skaterY = collisionPoint.position.y;
+
+        if(skaterX > tileX + tileWidth/2 && skaterY < tileY - collisionBuffer) {
+            return true;
+        }
+        return false;
+
+    }
+}

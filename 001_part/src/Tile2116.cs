@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Tile2116 : Tile1
+{
+    public Tile2116()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 2116;
+    }
+
+    /// <summary>
+    /// Slam when the point is left of the tile centre and lower than collisionBuffer below it.
+    /// </summary>
+    public override bool CheckSlam(Transform collisionPoint)
+    {
+        // These assign the inherited fields rather than locals.
+        tileX = tilePos.x;
+        tileY = tilePos.y;
+
+
+        float skaterX = collisionPoint.position.x;
+        float skaterY = collisionPoint.position.y;
+
+        if(skaterX < tileX + tileWidth/2 && skaterY < tileY - collisionBuffer) {
+            return true;
+        }
+        return false;
+
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Overrides only the id; all collision behaviour comes from Tile.
+/// </summary>
+public class Tile22 : Tile
+{
+    public Tile22()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 22;
+    }
+}

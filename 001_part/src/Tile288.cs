@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile15; only the reported id differs.
+/// </summary>
+public class Tile288 : Tile15
+{
+    public Tile288()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 288;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile15; only the reported id differs.
+/// </summary>
+public class Tile289 : Tile15
+{
+    public Tile289()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 289;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile1; only the reported id differs.
+/// </summary>
+public class Tile3111 : Tile1
+{
+    public Tile3111()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 3111;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaves as Tile38; only the reported id differs.
+/// </summary>
+public class Tile3118 : Tile38
+{
+    public Tile3118()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 3118;
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Any contact with this tile counts as a slam, whatever the position.
+/// </summary>
+public class Tile33 : Tile
+{
+    public Tile33()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 33;
+    }
+    public override bool CheckSlam(Transform collisionPoint)
+    {
+        // always true;
+        return true;
+    }
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class Tile361 : Tile
+{
+    public Tile361()
+    {
+        // nothing special here
+    }
+
+    public override int GetTileID()
+    {
+        return 361;
+    }
+
+    /// <summary>
+    /// Surface half a width below the top, present only on the left third.
+    /// </summary>
+    public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
+    {
+        float tileY = tilePos.y + tileHeight/2;
+        float skaterY = tileY - collisionPoint.position.y; 
+        float playerY = tileWidth/2; 
+
+        // nosgrind check
+        float tileX = tilePos.x - tileWidth/2;
+        float skaterX = collisionPoint.position.x;
+        float skaterDistFromLeft = skaterX - tileX;
+
+        // Outside the left third there is never contact, even with forceSnapTo, leaving that part
+        // to CheckSlam.
+        if(skaterDistFromLeft < tileWidth/3)
+        {
+            if(skaterY > playerY + collisionBuffer || forceSnapTo) {
+                // player is within bounds of the collision area
+
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (playerY + collisionBuffer)), skaterTransform.position.z);
+                return true;
+            }
+
+            return false;
+        }
+
+        return false;
+    }
+
+    /// <summary>
+    /// Past the left third any contact is a slam, at any depth. The two methods split the tile at
+    /// the same point.
+    /// </summary>
+    public override bool CheckSlam(Transform collisionPoint)
+    {
+        // nosgrind check
+        float tileX = tilePos.x - tileWidth/2;
+        float skaterX = collisionPoint.position.x;
+        float skaterDistFromLeft = skaterX - tileX;
+
+        if(skaterDistFromLeft > tileWidth/3) {
+            // player is within bounds of the collision area
+            return true;
+        }
+
+        return false;
+    }
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Keeps all Tile behaviour and only reports ID 37.
+/// </summary>
+public class Tile37 : Tile
+{
+	public Tile37()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 37;
+	}
+}

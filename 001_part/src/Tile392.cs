@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Any contact with this tile counts as a slam.
+/// </summary>
+public class Tile392 : Tile
+{
+	public Tile392()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 392;
+	}
+
+	public override bool CheckSlam(Transform collisionPoint)
+	{
+		return true;
+	}
+}

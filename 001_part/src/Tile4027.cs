@@ -1,0 +1,14 @@
+/// <summary>
+/// Reuses Tile4026 slam rule with its own ID.
+/// </summary>
+public class Tile4027 : Tile4026
+{
+	public Tile4027()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 4027;
+	}
+}

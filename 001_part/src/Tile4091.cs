@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Slams only in the lower right quadrant below the centre.
+/// </summary>
+public class Tile4091 : Tile
+{
+	public Tile4091()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 4091;
+	}
+
+	public override bool CheckSlam(Transform collisionPoint)
+	{
+		tileX = tilePos.x;
+		tileY = tilePos.y;
+		float x = collisionPoint.position.x;
+		float y = collisionPoint.position.y;
+		if (x > tileX && y < tileY)
+		{
+			return true;
+		}
+		return false;
+	}
+}

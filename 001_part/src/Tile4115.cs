@@ -1,0 +1,14 @@
+/// <summary>
+/// Keeps all Tile behaviour and only reports ID 4115.
+/// </summary>
+public class Tile4115 : Tile
+{
+	public Tile4115()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 4115;
+	}
+}

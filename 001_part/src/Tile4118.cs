@@ -1,0 +1,14 @@
+/// <summary>
+/// Keeps all Tile behaviour and only reports ID 4118.
+/// </summary>
+public class Tile4118 : Tile
+{
+	public Tile4118()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 4118;
+	}
+}

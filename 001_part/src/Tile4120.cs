@@ -1,0 +1,14 @@
+/// <summary>
+/// Keeps all Tile behaviour and only reports ID 4120.
+/// </summary>
+public class Tile4120 : Tile
+{
+	public Tile4120()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 4120;
+	}
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Keeps all Tile behaviour and only reports ID 45.
+/// </summary>
+public class Tile45 : Tile
+{
+	public Tile45()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 45;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile1 behaviour with a flat slope.
+/// </summary>
+public class Tile47 : Tile1
+{
+	public Tile47()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 47;
+	}
+
+	public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+	{
+		return flatTileAngle;
+	}
+}

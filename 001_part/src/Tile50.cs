@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Tile1 behaviour with a flat slope.
+/// </summary>
+public class Tile50 : Tile1
+{
+	public Tile50()
+	{
+	}
+
+	public override int GetTileID()
+	{
+		return 50;
+	}
+
+	public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+	{
+		return flatTileAngle;
+	}
+}

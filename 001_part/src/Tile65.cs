@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Any contact with this tile counts as a slam.
+/// </summary>
+public class Tile65 : Tile
+{
+    public override int GetTileID()
+    {
+        return 65;
+    }
+    public override bool CheckSlam(Transform skaterTransform)
+    {
+        return true;
+    }
+
+
+}

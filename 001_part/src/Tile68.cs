@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Any contact with this tile counts as a slam.
+/// </summary>
+public class Tile68 : Tile
+{
+    public override int GetTileID()
+    {
+        return 68;
+    }
+    public override bool CheckSlam(Transform skaterTransform)
+    {
+        return true;
+    }
+
+}

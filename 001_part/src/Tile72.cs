@@ -1,0 +1,48 @@
+using UnityEngine;
+
+/// <summary>
+/// Same rising rail as Tile71, lowered by half the tile height.
+/// </summary>
+public class Tile72 : Tile
+{
+    public override int GetTileID()
+    {
+        return 72;
+    }
+    public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+    {
+        return 26.0f; //hardcoded
+    }
+    public override bool IsGrind(Transform skaterTransform)
+    {
+        return true;
+    }
+    public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
+    {
+        float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
+        float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
+
+        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+
+        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+
+        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+
+        float yLineAtX = xAtCollisionLine / 2 + tileHeight / 2;
+        float yDepthHeightAboveGround = Tile.collisionBuffer + Tile.grindDepth;
+
+
+
+        if (yDifference >= yLineAtX + yDepthHeightAboveGround || forceSnapTo)
+        {
+            skaterTransform.position = new Vector3(
+            skaterTransform.position.x,
+            skaterTransform.position.y + (yDifference - (yLineAtX + yDepthHeightAboveGround)),
+            skaterTransform.position.z
+            );
+            return true;
+        }
+        return false;
+    }
+}

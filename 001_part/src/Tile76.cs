@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Flat grind tile that snaps collisionBuffer plus grindDepth below its top.
+/// </summary>
+public class Tile76 : Tile
+{
+    public override int GetTileID()
+    {
+        return 76;
+    }
+    public override bool IsGrind(Transform collisionPoint)
+    {
+        return true;
+    }
+    public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+    {
+        return Tile.flatTileAngle;
+    }
+    public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
+    {
+
+        float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
+        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float heightAdjust = 0;
+
+        if (yDifference > heightAdjust + Tile.collisionBuffer + Tile.grindDepth || forceSnapTo)
+        {
+            skaterTransform.position = new Vector3(
+                skaterTransform.position.x,
+                skaterTransform.position.y + (yDifference - (heightAdjust + Tile.collisionBuffer + Tile.grindDepth)),
+                skaterTransform.position.z
+            );
+            return true;
+        }
+        return false;
+    }
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Mirror of Tile75: grindable on the left half, raised on the right.
+/// </summary>
+public class Tile77 : Tile
+{
+    public override int GetTileID()
+    {
+        return 77;
+    }
+    public override bool IsGrind(Transform collisionPoint)
+    {
+        float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
+        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+
+        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        if (xDifference < tileWidth / 2)
+            return true;
+        return false;
+    }
+    public override float GetSlopeAtCollisionPoint(Transform referencePoint)
+    {
+        return Tile.flatTileAngle;
+    }
+    public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
+    {
+        // Forcing is always turned off here, so snaps depend only on depth.
+        forceSnapTo = false;
+        float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
+        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+
+        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float heightAtCollision = tileWidth / 2;
+
+        float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
+
+        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+
+        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+
+        // Right half: the surface is tileWidth/2 below the top, plus buffer and grind depth.
+        if (xDifference > tileWidth / 2)
+        {
+            if (yDifference > heightAtCollision + Tile.collisionBuffer + Tile.grindDepth || forceSnapTo)
+            {
+
+                skaterTransform.position = new Vector3(
+                    skaterTransform.position.x,
+                    skaterTransform.position.y + (yDifference - (heightAtCollision + Tile.collisionBuffer + Tile.grindDepth)),
+                    skaterTransform.position.z
+                );
+                return true;
+            }
+            return false;
+        }
+        else
+        {
+            // Left half: this simplifies to buffer plus grind depth measured from the top.
+            if (yDifference > heightAtCollision + Tile.collisionBuffer + Tile.grindDepth - tileWidth / 2 || forceSnapTo)
+            {
+                skaterTransform.position = new Vector3(
+                    skaterTransform.position.x,
+                    skaterTransform.position.y + (yDifference - (heightAtCollision + Tile.collisionBuffer + Tile.grindDepth - tileWidth / 2)),
+                    skaterTransform.position.z
+                );
+                return true;
+            }
+
+        }
+        return false;
+    }
+}
