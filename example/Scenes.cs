@@ -4,7 +4,7 @@
 using System;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register()
 	{
