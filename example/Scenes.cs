@@ -13,8 +13,8 @@ public static partial class Scenes
 		Add(0, "start", BuildStart);
 		Add(1, "ingame", null);
 		Add(2, "endgame", BuildEndGame);
-		Add(3, "menu_a", null);
-		Add(4, "menu_b", null);
+		Add(3, "menu_a", BuildMenuA);
+		Add(4, "menu_b", BuildMenuB);
 	}
 	static void Add(int index, string name, Action build)
 	{

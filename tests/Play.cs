@@ -1,7 +1,11 @@
 // The tests' way in: a fresh game (static state re-initialised, its own data folder) run through
 // the example host, with frame stepping and look-ups by object name.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -13,13 +17,27 @@ public class Play : IDisposable
 	public readonly StringWriter output = new StringWriter();
 	public readonly Host host;
 
+	/// <summary>The game's static fields as first initialised. The runtime runs a type initializer once
+	/// only, even through reflection, so each new game gets these values back (arrays as copies).</summary>
+	static List<KeyValuePair<FieldInfo, object>> statics;
+
 	public Play()
 	{
-		foreach (Type type in typeof(GlobalSettings).Assembly.GetTypes())
-			if (type.TypeInitializer != null && !type.IsGenericTypeDefinition)
-				type.TypeInitializer.Invoke(null, null);
+		if (statics == null)
+		{
+			statics = new List<KeyValuePair<FieldInfo, object>>();
+			foreach (Type type in typeof(GlobalSettings).Assembly.GetTypes())
+				if (!type.IsGenericTypeDefinition)
+				{
+					RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+					foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsLiteral && !f.IsInitOnly) statics.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+				}
+		}
+		foreach (KeyValuePair<FieldInfo, object> s in statics) s.Key.SetValue(null, Copy(s.Value));
 		host = new Host(data, 1, output);
 	}
+	static object Copy(object v) { return v is Array ? ((Array)v).Clone() : v is ArrayList ? ((ArrayList)v).Clone() : v; }
 
 	public void Dispose()
 	{

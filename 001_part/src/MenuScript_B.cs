@@ -1101,7 +1101,7 @@ public class MenuScript_B : MonoBehaviour {
 			}
         	}
         }
-        else
+        else if(locationNumber < 5)
         {
             // The lite highlight goes to the first location with fewer than 4 completed. Row 2
             // starts at slot 4, so 1 completed there highlights slot 5, which is button 6.

@@ -9,11 +9,13 @@ public static class MobclixAndroidManager
 {
 	public static event Action adDidLoadEvent;
 	internal static void AdLoaded() { if (adDidLoadEvent != null) adDidLoadEvent(); }
+	internal static void Reset() { adDidLoadEvent = null; }
 }
 
 public static class MobclixAndroid
 {
 	public static bool bannerShown;
+	internal static void Reset() { bannerShown = false; MobclixAndroidManager.Reset(); }
 	public static float getScreenDensity() { return 1f; }
 	public static void createBanner(MobclixAndroidAd type, float x, float y)
 	{

@@ -108,6 +108,8 @@ namespace UnityEngine
 		internal List<Component> components = new List<Component>();
 		internal bool keepOnLoad;
 		internal bool awake;
+		/// <summary>A prefab asset: copied by Instantiate, never woken, seen by no camera, ray or search.</summary>
+		internal bool prefab;
 		public string tag = "Untagged";
 		public bool active = true;
 
