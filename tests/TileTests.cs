@@ -67,4 +67,21 @@ public class TileTests
 			Assert.False(new Tile1().IsGrind(Rider(0, 5)));
 		}
 	}
+
+	[Fact]
+	public void TileNineFallsFortyFiveDegreesAcrossItsWidth()
+	{
+		using (new Play())
+		{
+			Tile60 tile = At(new Tile60());
+			Assert.Equal(60, tile.GetTileID());
+			Assert.Equal(45, tile.GetSlopeAtCollisionPoint(Rider(0, 0)));
+			Transform left = Rider(-5, 5 - 0.7f - 0.5f), right = Rider(5, 5 - 10.7f - 0.5f), above = Rider(0, 0);
+			Assert.True(At(new Tile9()).CheckCollision(left, left, false));
+			Assert.Equal(5 - 0.7f, left.position.y, 3);
+			Assert.True(tile.CheckCollision(right, right, false));
+			Assert.Equal(5 - 10.7f, right.position.y, 3);
+			Assert.False(tile.CheckCollision(above, above, false));
+		}
+	}
 }

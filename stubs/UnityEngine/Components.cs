@@ -154,22 +154,35 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public class GUIElement : Behaviour { }
+	/// <summary>Placed in viewport units by its transform; HitTest asks whether a screen point lies on it.</summary>
+	public class GUIElement : Behaviour
+	{
+		internal virtual Rect ScreenRect() { return new Rect(); }
+		public bool HitTest(Vector3 screenPosition) { return enabled && gameObject.active && ScreenRect().Contains(screenPosition); }
+	}
+	/// <summary>Its text runs right and down from its position, 8 pixels a character and 16 a line.</summary>
 	public class GUIText : GUIElement
 	{
 		public string text = "";
+		internal override Rect ScreenRect()
+		{
+			string[] lines = text.Split('\n');
+			int longest = 0;
+			foreach (string line in lines) longest = Math.Max(longest, line.Length);
+			Vector3 p = transform.position;
+			return new Rect(p.x * Screen.width, p.y * Screen.height - 16 * lines.Length, 8 * longest, 16 * lines.Length);
+		}
 	}
-	/// <summary>Placed in viewport units by its transform, sized by its scale (a share of the screen) plus pixelInset.</summary>
+	/// <summary>Sized by its scale (a share of the screen) plus pixelInset.</summary>
 	public class GUITexture : GUIElement
 	{
 		public Rect pixelInset;
 		public Texture texture;
-		public bool HitTest(Vector3 screenPosition)
+		internal override Rect ScreenRect()
 		{
 			Vector3 p = transform.position, s = transform.localScale;
 			float w = s.x * Screen.width, h = s.y * Screen.height;
-			Rect r = new Rect(p.x * Screen.width - w / 2 + pixelInset.x, p.y * Screen.height - h / 2 + pixelInset.y, w + pixelInset.width, h + pixelInset.height);
-			return enabled && gameObject.active && r.Contains(screenPosition);
+			return new Rect(p.x * Screen.width - w / 2 + pixelInset.x, p.y * Screen.height - h / 2 + pixelInset.y, w + pixelInset.width, h + pixelInset.height);
 		}
 	}
 
