@@ -827,6 +827,8 @@ public class GlobalSettings
 		int num = 0;
 		using (BinaryWriter binaryWriter = new BinaryWriter(File.Open("recordfile.bytes", FileMode.Create)))
 		{
+			// Room for the frame count that LoadGhost reads first; it is filled in after the loop.
+			binaryWriter.Write(0f);
 			for (int i = 0; i < 20000; i++)
 			{
 				// A frame whose x is exactly 0 marks the end of the recording, so a real frame at
@@ -848,8 +850,7 @@ public class GlobalSettings
 				stringBuilder.Append("\n");
 				hasGhostRecording = true;
 				// Five floats per frame, in the same order LoadGhost reads them. The frame index
-				// is written as a float, so it stays exact only while below 2^24 (16,777,216). No
-				// frame-count header is written at the start of this file.
+				// is written as a float, so it stays exact only while below 2^24 (16,777,216).
 				float[] array = new float[5];
 				array[0] = recordGhostPositions[i].x;
 				array[1] = recordGhostPositions[i].y;
@@ -861,6 +862,8 @@ public class GlobalSettings
 					binaryWriter.Write(value);
 				}
 			}
+			binaryWriter.Seek(0, SeekOrigin.Begin);
+			binaryWriter.Write((float)num);
 		}
 		// Runs after the writer is disposed, so the file is closed before the buffers are cleared.
 		FlushRecordedGhost();

@@ -1274,7 +1274,7 @@ public class MenuScript_B : MonoBehaviour {
 		// 18.
 		int overallLevelNumber = (GlobalSettings.currentRacePageNumber-1)*15 + levelNumber;
 	
-		LoadSelectedLevel(locationNumber,overallLevelNumber,true);
+		LoadSelectedLevel(GlobalSettings.GetRaceLocation(overallLevelNumber),overallLevelNumber,true);
 	}
 	
 	/// <summary>
