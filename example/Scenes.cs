@@ -11,7 +11,7 @@ public static partial class Scenes
 		Engine.scenes.Clear();
 		Engine.sceneNames.Clear();
 		Add(0, "start", BuildStart);
-		Add(1, "ingame", null);
+		Add(1, "ingame", BuildInGame);
 		Add(2, "endgame", BuildEndGame);
 		Add(3, "menu_a", BuildMenuA);
 		Add(4, "menu_b", BuildMenuB);
