@@ -70,11 +70,12 @@ public static partial class Scenes
 		game.midgroundLayer.renderer.sharedMaterial = level.backgroundMaterial;
 		game.midgroundLayer.localPosition = new Vector3(0, 0, 10);
 
-		// The rider stands on row 1 of the map at column 0: feet at the tile's surface (its centre less
-		// the collision buffer), head on top, torso in the middle, the rear point at the back wheel.
+		// The rider stands on row 1 of the map, a unit into column 0 (SaveGhost ends a recording at a
+		// frame at x 0): feet at the tile's surface (its centre less the collision buffer), head on top,
+		// torso in the middle, the rear point at the back wheel.
 		game.skaterFrames = NamedMaterial("SkaterFrames");
 		game.ghostSkaterFrames = NamedMaterial("GhostSkaterFrames");
-		game.theSkater = Make("Skater", null, 0, -10 + 5 - Tile.collisionBuffer, -0.5f, typeof(MeshRenderer));
+		game.theSkater = Make("Skater", null, 1, -10 + 5 - Tile.collisionBuffer, -0.5f, typeof(MeshRenderer));
 		game.theSkater.renderer.sharedMaterial = game.skaterFrames;
 		game.collisionPoint = Make("CollisionPoint", game.theSkater, 0, -5, 0);
 		game.headCollisionPoint = Make("HeadPoint", game.theSkater, 0, 5, 0);

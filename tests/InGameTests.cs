@@ -30,7 +30,7 @@ public class InGameTests
 			Assert.Equal(1, play.Scene);
 			Assert.True(Play.Shown("LevelInfoText"));
 			Assert.Equal(new[] { "LEVEL 1", "FOREST HUMP" }, new[] { Play.Text("LevelInfoText"), Play.Text("LevelInfoSmallerText") });
-			Assert.Equal(0, Rider().x);
+			Assert.Equal(1, Rider().x);
 			play.host.Wait(20);
 			Assert.False(Play.Shown("LevelInfoText"));
 			Assert.InRange(Rider().x, 250, 440);

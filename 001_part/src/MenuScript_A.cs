@@ -35,6 +35,7 @@ public class MenuScript_A : MonoBehaviour {
 		GlobalSettings.LoadLevelScores();
 		GlobalSettings.LoadAchievements();
 		GlobalSettings.LoadRaceFlags();
+		GlobalSettings.LoadRaceTimes();
 		GlobalSettings.LoadCustomGrind();
 
 		PrepareAudioTrack();
