@@ -39,13 +39,27 @@ public class Host
 		Input.SetTouch(x, y, TouchPhase.Ended);
 		Engine.Frame();
 	}
+	/// <summary>Down at the first point, moved to the second over S seconds, then lifted.</summary>
+	public void Drag(float x1, float y1, float x2, float y2, float seconds)
+	{
+		Input.SetTouch(x1, y1, TouchPhase.Began);
+		Engine.Frame();
+		int frames = Math.Max(1, Frames(seconds));
+		for (int i = 1; i <= frames; i++)
+		{
+			Input.SetTouch(x1 + (x2 - x1) * i / frames, y1 + (y2 - y1) * i / frames, TouchPhase.Moved);
+			Engine.Frame();
+		}
+		Input.SetTouch(x2, y2, TouchPhase.Ended);
+		Engine.Frame();
+	}
 	public void Key(KeyCode key)
 	{
 		Input.PressKey(key);
 		Engine.Frame();
 	}
 
-	/// <summary>One command a line: wait S, tap X Y, hold X Y S, key NAME, print; # starts a comment.</summary>
+	/// <summary>One command a line: wait S, tap X Y, hold X Y S, drag X1 Y1 X2 Y2 S, key NAME, print; # starts a comment.</summary>
 	public void Run(TextReader script)
 	{
 		string line;
@@ -57,6 +71,7 @@ public class Host
 			if (w[0] == "wait" && w.Length == 2) Wait(Number(w[1]));
 			else if (w[0] == "tap" && w.Length == 3) Tap(Number(w[1]), Number(w[2]));
 			else if (w[0] == "hold" && w.Length == 4) Hold(Number(w[1]), Number(w[2]), Number(w[3]));
+			else if (w[0] == "drag" && w.Length == 6) Drag(Number(w[1]), Number(w[2]), Number(w[3]), Number(w[4]), Number(w[5]));
 			else if (w[0] == "key" && w.Length == 2) Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
 			else if (w[0] == "print" && w.Length == 1) Print();
 			else throw new FormatException("bad script line: " + line);
