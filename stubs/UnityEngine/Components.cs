@@ -132,16 +132,8 @@ namespace UnityEngine
 		public Vector3[] vertices = new Vector3[0];
 		public Vector2[] uv = new Vector2[0];
 		public int[] triangles = new int[0];
-		public Vector3[] normals = new Vector3[0];
-		public void RecalculateNormals()
-		{
-			normals = new Vector3[vertices.Length];
-			for (int i = 0; i + 2 < triangles.Length; i += 3)
-			{
-				Vector3 n = Vector3.Cross(vertices[triangles[i + 1]] - vertices[triangles[i]], vertices[triangles[i + 2]] - vertices[triangles[i]]).normalized;
-				for (int k = 0; k < 3; k++) normals[triangles[i + k]] = n;
-			}
-		}
+		/// <summary>Nothing is lit, so there is nothing to compute.</summary>
+		public void RecalculateNormals() { }
 	}
 	public class MeshFilter : Component
 	{
@@ -190,7 +182,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1, pitch = 1;
-		public bool loop;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
@@ -200,7 +191,6 @@ namespace UnityEngine
 	/// <summary>Counts the particles it was asked for.</summary>
 	public class ParticleEmitter : Component
 	{
-		public bool emit;
 		public int emitted;
 		public void Emit() { Emit(1); }
 		public void Emit(int count) { emitted += count; }

@@ -39,7 +39,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.deltaTime; } }
 		public static float time { get { return Engine.time; } }
 		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = value; } }
-		public static int frameCount { get { return Engine.frameCount; } }
 	}
 
 	public static class Screen
@@ -112,10 +111,10 @@ namespace UnityEngine
 		public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.LandscapeLeft; } }
 	}
 
+	/// <summary>The player's log is not kept.</summary>
 	public static class Debug
 	{
-		public static event Action<object> logged;
-		public static void Log(object message) { if (logged != null) logged(message); }
+		public static void Log(object message) { }
 	}
 
 	public static class Resources

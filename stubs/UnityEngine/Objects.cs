@@ -146,7 +146,6 @@ namespace UnityEngine
 					return c;
 			return null;
 		}
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
 		public Component AddComponent(Type type)
 		{
@@ -157,7 +156,6 @@ namespace UnityEngine
 			return c;
 		}
 		public Component AddComponent(string type) { return AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + type, true)); }
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		internal GameObject CopyTree(Transform parent, Dictionary<Object, Object> map)
 		{
@@ -211,7 +209,6 @@ namespace UnityEngine
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		internal virtual void OnCopied() { }
 	}
 
@@ -241,7 +238,6 @@ namespace UnityEngine
 			Engine.StartCoroutine(c);
 			return c;
 		}
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		internal override void OnCopied() { started = false; }
 	}
 
@@ -258,7 +254,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
 		/// <summary>Setting the parent keeps the world position, rotation and scale, as in Unity.</summary>
 		public Transform parent
@@ -278,8 +273,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public Transform Find(string name)
 		{
@@ -302,8 +295,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
