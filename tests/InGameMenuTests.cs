@@ -25,6 +25,13 @@ public class InGameMenuTests
 	{
 		for (int i = 0; i < 1800 && !Play.Shown(name); i++) play.Frames(1);
 	}
+	/// <summary>A shipped map with a slam tile in the lower ground, four tiles past the checkpoint.</summary>
+	static string SlamMap(string path)
+	{
+		string[] rows = File.ReadAllLines(Path.Combine(Engine.resourcesPath, path));
+		rows[2] = rows[2].Substring(0, 2 * 28) + "10" + rows[2].Substring(2 * 28 + 1);
+		return string.Join("\n", rows);
+	}
 	static float RiderX() { return Play.Find("Skater").position.x; }
 	static int Loads(Play play, int scene) { return play.output.ToString().Split('\n').Count(l => l.StartsWith("scene " + scene + " ")); }
 
@@ -79,10 +86,7 @@ public class InGameMenuTests
 	{
 		using (Play play = new Play())
 		{
-			// A slam tile in the lower ground, four tiles past the checkpoint, and one life.
-			string[] rows = File.ReadAllLines(Path.Combine(Engine.resourcesPath, "Levels/Location1/Level1.txt"));
-			rows[2] = rows[2].Substring(0, 2 * 28) + "10" + rows[2].Substring(2 * 28 + 1);
-			StartLevel(play, 1, 1, 1, string.Join("\n", rows));
+			StartLevel(play, 1, 1, 1, SlamMap("Levels/Location1/Level1.txt"));
 			Until(play, "ContinueButton");
 			Assert.Equal("GAME OVER", Play.Text("PopupTitle"));
 			Assert.Equal(0, GlobalSettings.levelSelectNumberOfLives);
@@ -95,6 +99,22 @@ public class InGameMenuTests
 			play.host.Wait(3);
 			Assert.True(RiderX() > 240);
 			Assert.Equal(1, Loads(play, 1));
+		}
+	}
+
+	[Fact]
+	public void GameOverThenContinueInARaceRestartsTheRace()
+	{
+		using (Play play = new Play())
+		{
+			GlobalSettings.raceMode = true;
+			StartLevel(play, 1, 1, 1, SlamMap("RaceLevels/Level1.txt"));
+			Until(play, "ContinueButton");
+			play.host.Tap(240, 141);
+			play.host.Wait(0.5f);
+			Assert.Equal(2, Loads(play, 1));
+			Assert.Equal(GlobalSettings.initNumberOfLives, GlobalSettings.levelSelectNumberOfLives);
+			Assert.False(Play.Shown("PopupTitle"));
 		}
 	}
 
