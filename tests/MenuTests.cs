@@ -50,7 +50,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void RacesTurnTheirPagesWithTheFlagsAndLoadARace()
+	public void RacesTurnTheirPagesWithTheFlagsAndLoadARaceThatALevelChoiceEnds()
 	{
 		using (Play play = new Play())
 		{
@@ -76,6 +76,13 @@ public class MenuTests
 			Assert.Equal(1, play.Scene);
 			Assert.True(GlobalSettings.raceMode);
 			Assert.Equal(1, GlobalSettings.levelSelectCurrentLevelNumber);
+			GlobalSettings.SaveMenuCurrentPanel(1);
+			play.Load(4);
+			play.Frames(1);
+			TapLite(play, 0);
+			play.host.Wait(2);
+			Assert.Equal(2, play.output.ToString().Split('\n').Count(l => l.StartsWith("scene 1 ")));
+			Assert.False(GlobalSettings.raceMode);
 		}
 	}
 

@@ -1332,6 +1332,9 @@ public class MenuScript_B : MonoBehaviour {
 
     void LoadSelectedLevelAndroidLite(int locationNumber, int levelButtonHit, bool raceModePanel){
 
+        // As in LoadSelectedLevel, a plain level choice clears a race mode left from before.
+        GlobalSettings.raceMode = raceModePanel;
+
         GlobalSettings.levelSelectMode = true;
 
         GlobalSettings.resetStartLevel = levelButtonHit;
