@@ -8,29 +8,10 @@ using Xunit;
 
 public class InGameMenuTests
 {
-	/// <summary>The saved defaults of a fresh install with these lives, then a level, a custom map replacing its text when one is given.</summary>
-	static void StartLevel(Play play, int location, int level, int lives, string customLevel)
-	{
-		GlobalSettings.ResetUserData();
-		GlobalSettings.levelSelectNumberOfLives = lives;
-		GlobalSettings.SaveLevelSelectUserData();
-		GlobalSettings.levelSelectCurrentLocationNumber = location;
-		GlobalSettings.levelSelectCurrentLevelNumber = level;
-		GlobalSettings.useCustomLevel = customLevel != null;
-		GlobalSettings.currentCustomLevel = customLevel ?? string.Empty;
-		play.Load(1);
-	}
 	/// <summary>Frames until the named part shows, a minute at most.</summary>
 	static void Until(Play play, string name)
 	{
 		for (int i = 0; i < 1800 && !Play.Shown(name); i++) play.Frames(1);
-	}
-	/// <summary>A shipped map with a slam tile in the lower ground, four tiles past the checkpoint.</summary>
-	static string SlamMap(string path)
-	{
-		string[] rows = File.ReadAllLines(Path.Combine(Engine.resourcesPath, path));
-		rows[2] = rows[2].Substring(0, 2 * 28) + "10" + rows[2].Substring(2 * 28 + 1);
-		return string.Join("\n", rows);
 	}
 	static float RiderX() { return Play.Find("Skater").position.x; }
 	static int Loads(Play play, int scene) { return play.output.ToString().Split('\n').Count(l => l.StartsWith("scene " + scene + " ")); }
@@ -40,7 +21,7 @@ public class InGameMenuTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, 1, 1, 5, null);
+			play.StartLevel(1, 1, 5, null);
 			play.host.Wait(4);
 			play.host.Tap(48, 282);
 			Assert.True(Play.Shown("ResumeButton"));
@@ -64,7 +45,7 @@ public class InGameMenuTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, 1, 1, 5, null);
+			play.StartLevel(1, 1, 5, null);
 			play.host.Wait(4);
 			play.host.Tap(48, 282);
 			play.host.Tap(240, 64);
@@ -86,7 +67,7 @@ public class InGameMenuTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, 1, 1, 1, SlamMap("Levels/Location1/Level1.txt"));
+			play.StartLevel(1, 1, 1, Play.SlamMap("Levels/Location1/Level1.txt"));
 			Until(play, "ContinueButton");
 			Assert.Equal("GAME OVER", Play.Text("PopupTitle"));
 			Assert.Equal(0, GlobalSettings.levelSelectNumberOfLives);
@@ -108,7 +89,7 @@ public class InGameMenuTests
 		using (Play play = new Play())
 		{
 			GlobalSettings.raceMode = true;
-			StartLevel(play, 1, 1, 1, SlamMap("RaceLevels/Level1.txt"));
+			play.StartLevel(1, 1, 1, Play.SlamMap("RaceLevels/Level1.txt"));
 			Until(play, "ContinueButton");
 			play.host.Tap(240, 141);
 			play.host.Wait(0.5f);
@@ -126,7 +107,7 @@ public class InGameMenuTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, location, 4, 5, null);
+			play.StartLevel(location, 4, 5, null);
 			Until(play, "NextButton");
 			Assert.Equal("LEVEL " + (4 * location) + " COMPLETE!", Play.Text("PopupTitle"));
 			Assert.False(Play.Shown("NoSlamsAchievement") || Play.Shown("AllTokensAchievement"));
@@ -194,7 +175,7 @@ public class InGameMenuTests
 		using (Play play = new Play())
 		{
 			// The trial's first level of location 2 has a rail.
-			StartLevel(play, 2, 1, 5, null);
+			play.StartLevel(2, 1, 5, null);
 			Until(play, "TrickTipPanel");
 			Assert.True(GlobalSettings.customGrind);
 			float x = RiderX();

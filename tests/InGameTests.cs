@@ -8,16 +8,6 @@ using Xunit;
 
 public class InGameTests
 {
-	/// <summary>The saved defaults of a fresh install with these lives, then level 1 of location 1, a custom map replacing its text when one is given.</summary>
-	static void StartLevel(Play play, int lives, string customLevel)
-	{
-		GlobalSettings.ResetUserData();
-		GlobalSettings.levelSelectNumberOfLives = lives;
-		GlobalSettings.SaveLevelSelectUserData();
-		GlobalSettings.useCustomLevel = customLevel != null;
-		GlobalSettings.currentCustomLevel = customLevel ?? string.Empty;
-		play.Load(1);
-	}
 	static Vector3 Rider() { return Play.Find("Skater").position; }
 
 	[Fact]
@@ -58,7 +48,7 @@ public class InGameTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, 5, null);
+			play.StartLevel(1, 1, 5, null);
 			play.host.Wait(5);
 			Assert.Equal("0/5", Play.Text("TokensText"));
 			play.host.Wait(1.5f);
@@ -74,7 +64,7 @@ public class InGameTests
 	{
 		using (Play play = new Play())
 		{
-			StartLevel(play, 5, null);
+			play.StartLevel(1, 1, 5, null);
 			play.host.Wait(4);
 			play.host.Tap(400, 100);
 			Assert.StartsWith(" + ", Play.Text("TricksText"));
@@ -102,10 +92,7 @@ public class InGameTests
 	{
 		using (Play play = new Play())
 		{
-			// A slam tile in the lower ground, four tiles past the checkpoint.
-			string[] rows = File.ReadAllLines(Path.Combine(Engine.resourcesPath, "Levels/Location1/Level1.txt"));
-			rows[2] = rows[2].Substring(0, 2 * 28) + "10" + rows[2].Substring(2 * 28 + 1);
-			StartLevel(play, 2, string.Join("\n", rows));
+			play.StartLevel(1, 1, 2, Play.SlamMap("Levels/Location1/Level1.txt"));
 			play.host.Wait(21.5f);
 			Assert.Equal(1, GlobalSettings.levelSelectNumberOfLives);
 			Assert.Equal("1", Play.Text("LivesText"));

@@ -46,6 +46,26 @@ public class Play : IDisposable
 	}
 
 	public void Load(int scene) { Engine.LoadScene(scene); }
+	/// <summary>The saved defaults of a fresh install with these lives, then scene 1 on this level, a custom map
+	/// replacing its text when one is given.</summary>
+	public void StartLevel(int location, int level, int lives, string customLevel)
+	{
+		GlobalSettings.ResetUserData();
+		GlobalSettings.levelSelectNumberOfLives = lives;
+		GlobalSettings.SaveLevelSelectUserData();
+		GlobalSettings.levelSelectCurrentLocationNumber = location;
+		GlobalSettings.levelSelectCurrentLevelNumber = level;
+		GlobalSettings.useCustomLevel = customLevel != null;
+		GlobalSettings.currentCustomLevel = customLevel ?? string.Empty;
+		Load(1);
+	}
+	/// <summary>A shipped map with a slam tile in the lower ground, four tiles past the checkpoint.</summary>
+	public static string SlamMap(string path)
+	{
+		string[] rows = File.ReadAllLines(Path.Combine(Engine.resourcesPath, path));
+		rows[2] = rows[2].Substring(0, 2 * 28) + "10" + rows[2].Substring(2 * 28 + 1);
+		return string.Join("\n", rows);
+	}
 	public void Frames(int count) { for (int i = 0; i < count; i++) Engine.Frame(); }
 	public int Scene { get { return Application.loadedLevel; } }
 
