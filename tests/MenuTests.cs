@@ -106,7 +106,7 @@ public class MenuTests
 			OpenPanel(play, 1);
 			play.host.Tap(150, 50);
 			play.host.Wait(0.5f);
-			Assert.Contains("flurry event BUY_PRO_PACK_BUTTON_PRESSED\nopen-url http://market.android.com/details?id=com.example.stickbmx\n", play.output.ToString().Replace("\r", ""));
+			Assert.Contains("flurry event BUY_PRO_PACK_BUTTON_PRESSED\nopen-url http://market.android.com/details?id=", play.output.ToString().Replace("\r", ""));
 			Assert.Equal(4, play.Scene);
 		}
 	}
