@@ -19,7 +19,8 @@ public static partial class Scenes
 		return m;
 	}
 
-	/// <summary>Scene 3: the four location panels over their percentages, the race panel, the control-mode button, the loading panel and the sounds.</summary>
+	/// <summary>Scene 3: the four location panels over their percentages, the race panel, the control-mode and skater
+	/// buttons, the full-screen buy-now panel in front with its buy button, the loading panel and the sounds.</summary>
 	static void BuildMenuA()
 	{
 		MainCamera("Main Camera", 0, 0);
@@ -34,6 +35,11 @@ public static partial class Scenes
 		menu.raceButton = Button("RacePanelButton", null, 184, 30, 84, 110);
 		menu.controlModeButton = Button("ControlModeButton", null, 0, -110, 160, 40);
 		menu.controlMode3DText = Text("ControlModeText", null, 0, -110, "");
+		menu.skaterButton = Button("SkaterButton", null, 150, -110, 120, 40);
+		menu.skater3DText = Text("SkaterText", null, 150, -110, "");
+		menu.buyNowPanelParent = Make("BuyNowPanel", null, 0, 0, -10);
+		Quad("BuyNowBackground", menu.buyNowPanelParent, 0, 0, 480, 320);
+		menu.buyNowButton = Button("BuyNowPanelButton", menu.buyNowPanelParent, 0, -80, 160, 50);
 		menu.loadingPanelParent = Quad("LoadingPanel", null, 0, 0, 200, 60);
 		menu.loadingPanel3DText = Text("LoadingText", menu.loadingPanelParent, 0, 0, "Loading");
 		menu.soundButtonPress = Sound("SoundButtonPress");

@@ -99,17 +99,15 @@ public class InGameMenuTests
 		}
 	}
 
-	/// <summary>The trial's level 4 of location 1 goes on to location 2; its level 4 goes back to the menus and the buy-now screen.</summary>
-	[Theory]
-	[InlineData(1, 1)]
-	[InlineData(2, 3)]
-	public void LevelCompleteRevealsTheAchievementsAndNextFollowsTheLiteRoute(int location, int scene)
+	/// <summary>The trial's level 4 of location 1 goes on to location 2.</summary>
+	[Fact]
+	public void LevelCompleteRevealsTheAchievementsAndNextFollowsTheLiteRoute()
 	{
 		using (Play play = new Play())
 		{
-			play.StartLevel(location, 4, 5, null);
+			play.StartLevel(1, 4, 5, null);
 			Until(play, "NextButton");
-			Assert.Equal("LEVEL " + (4 * location) + " COMPLETE!", Play.Text("PopupTitle"));
+			Assert.Equal("LEVEL 4 COMPLETE!", Play.Text("PopupTitle"));
 			Assert.False(Play.Shown("NoSlamsAchievement") || Play.Shown("AllTokensAchievement"));
 			play.host.Wait(0.6f);
 			Assert.True(Play.Shown("NoSlamsAchievement") && !Play.Shown("AllTokensAchievement"));
@@ -117,10 +115,39 @@ public class InGameMenuTests
 			Assert.True(Play.Shown("AllTokensAchievement") && !Play.Shown("HighScoreAchievement"));
 			play.host.Tap(384, 64);
 			play.host.Wait(0.5f);
-			Assert.Equal(scene, play.Scene);
+			Assert.Equal(1, play.Scene);
 			Assert.Equal(new[] { 2, 1 }, new[] { GlobalSettings.levelSelectCurrentLocationNumber, GlobalSettings.levelSelectCurrentLevelNumber });
-			Assert.Equal(location == 2, GlobalSettings.showBuyNowFullScreen);
-			if (scene == 1) Assert.Equal("LEVEL 5", Play.Text("LevelInfoText"));
+			Assert.Equal("LEVEL 5", Play.Text("LevelInfoText"));
+		}
+	}
+
+	/// <summary>The trial's last level, 2-4: Next loads the main menu, which shows the buy-now panel once. Its
+	/// button is at (240, 80).</summary>
+	[Fact]
+	public void TheTrialsLastLevelThenNextShowsTheBuyNowPanelOnceWhereBuyOpensTheStoreAndATapElsewhereClosesIt()
+	{
+		using (Play play = new Play())
+		{
+			play.StartLevel(2, 4, 5, null);
+			Until(play, "NextButton");
+			Assert.Equal("LEVEL 8 COMPLETE!", Play.Text("PopupTitle"));
+			play.host.Tap(384, 64);
+			play.host.Wait(0.5f);
+			Assert.Equal(3, play.Scene);
+			Assert.Equal(new[] { 2, 1 }, new[] { GlobalSettings.levelSelectCurrentLocationNumber, GlobalSettings.levelSelectCurrentLevelNumber });
+			Assert.True(Play.Shown("BuyNowPanel"));
+			play.host.Tap(240, 80);
+			Assert.Contains("flurry event FINISHED_LITE_LEVELS\nflurry event BUY_PRO_PACK_BUTTON_PRESSED\nopen-url http://market.android.com/details?id=",
+				play.output.ToString().Replace("\r", ""));
+			Assert.True(Play.Shown("BuyNowPanel"));
+			// A tap on location 1 under the panel closes it and opens nothing.
+			play.host.Tap(56, 190);
+			play.host.Wait(2);
+			Assert.Equal(3, play.Scene);
+			Assert.False(Play.Shown("BuyNowPanel"));
+			play.Load(3);
+			play.Frames(1);
+			Assert.False(Play.Shown("BuyNowPanel"));
 		}
 	}
 

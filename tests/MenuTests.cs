@@ -165,6 +165,33 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheSkaterButtonLogsItsPressAndOnlyAfterThePurchaseSwitchesToTheSkateboardThatLevelOneRides()
+	{
+		using (Play play = new Play())
+		{
+			play.Load(3);
+			play.Frames(1);
+			Assert.Equal("BMX", Play.Text("SkaterText"));
+			play.host.Tap(390, 50);
+			Assert.Contains("flurry event CHANGE_SKATER_BUTTON_PRESSED\n", play.output.ToString().Replace("\r", ""));
+			Assert.False(GlobalSettings.useSkater);
+			Assert.Equal("BMX", Play.Text("SkaterText"));
+			GlobalSettings.PurchaseSkater();
+			play.host.Tap(390, 50);
+			Assert.True(GlobalSettings.useSkater);
+			Assert.Equal("SKATEBOARD", Play.Text("SkaterText"));
+			Engine.Reset(Engine.dataPath);
+			GlobalSettings.useSkater = false;
+			OpenPanel(play, 1);
+			Assert.True(GlobalSettings.useSkater);
+			TapLite(play, 0);
+			play.host.Wait(6);
+			play.host.Tap(400, 100);
+			Assert.Matches("^ \\+ (NOLLIE|OLLIE|KICKFLIP|POPSHUV|360 OLLIE|360 KICKFLIP|NOLLIEFLIP|NOLLIE POPSHUV|NOLLIE 360 OLLIE|NOLLIE 360 KICKFLIP)$", Play.Text("TricksText"));
+		}
+	}
+
+	[Fact]
 	public void GridsLockByTheSavedProgressAndHighlightTheNextLevel()
 	{
 		using (Play play = new Play())

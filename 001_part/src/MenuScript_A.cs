@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Main menu: the four location panels and the race panel, each opening the level select (scene
-/// 4) on its panel, and the control-mode button. The saved game is loaded here on the way in.
+/// 4) on its panel, the control-mode and skater buttons, and the buy-now panel at the end of the
+/// trial. The saved game is loaded here on the way in.
 /// </summary>
 public class MenuScript_A : MonoBehaviour {
 
@@ -15,6 +16,13 @@ public class MenuScript_A : MonoBehaviour {
 
 	public Transform controlModeButton;
 	public Transform controlMode3DText;
+
+	public Transform skaterButton;
+	public Transform skater3DText;
+
+	public Transform buyNowPanelParent;
+	public Transform buyNowButton;
+	private bool showBuyNowPanel;
 
 	public Transform loadingPanelParent;
 	public Transform loadingPanel3DText;
@@ -52,6 +60,17 @@ public class MenuScript_A : MonoBehaviour {
 		}
 
 		ShowControlMode();
+		ShowSkater();
+
+		// Set when the trial's last level is finished: the buy-now panel shows once, over the menu.
+		if(GlobalSettings.showBuyNowFullScreen){
+			GlobalSettings.showBuyNowFullScreen = false;
+			FlurryAndroidEventStuff.LogEvent(FlurryAndroidEventStuff.FlurryEvent.EVENT_FINISH_LITE);
+			showBuyNowPanel = true;
+		}
+		else{
+			HideGUIButton(buyNowPanelParent);
+		}
 	}
 
 	/// <summary>
@@ -81,6 +100,22 @@ public class MenuScript_A : MonoBehaviour {
 			return;
 		}
 
+		// The panel takes every tap: Buy opens the store, a tap elsewhere closes it.
+		if(showBuyNowPanel){
+			if(Input.GetButtonDown("Fire1")){
+				PlayAudio(soundButtonPress);
+				if(GetButtonHit() == buyNowButton){
+					FlurryAndroidEventStuff.LogEvent(FlurryAndroidEventStuff.FlurryEvent.EVENT_BUY_NOW_BUTTON);
+					Application.OpenURL("http://market.android.com/details?id=com.example.stickbmx");
+				}
+				else{
+					showBuyNowPanel = false;
+					HideGUIButton(buyNowPanelParent);
+				}
+			}
+			return;
+		}
+
 		if(Input.GetButtonDown("Fire1")){
 			Transform buttonHit = GetButtonHit();
 			if(buttonHit == null) return;
@@ -101,6 +136,15 @@ public class MenuScript_A : MonoBehaviour {
 				GlobalSettings.SaveLevelSelectUserData();
 				ShowControlMode();
 			}
+			else if(buttonHit == skaterButton){
+				FlurryAndroidEventStuff.LogEvent(FlurryAndroidEventStuff.FlurryEvent.EVENT_CHANGE_SKATER);
+				// The skateboard is a purchase: without it the rider stays the BMX.
+				if(GlobalSettings.purchasedSkater){
+					GlobalSettings.useSkater = !GlobalSettings.useSkater;
+					GlobalSettings.SaveLevelSelectUserData();
+					ShowSkater();
+				}
+			}
 		}
 	}
 
@@ -118,6 +162,12 @@ public class MenuScript_A : MonoBehaviour {
 		TextMesh mesh = (TextMesh)controlMode3DText.GetComponent(typeof(TextMesh));
 		if(GlobalSettings.levelSelectAutoMode) mesh.text = "AUTO";
 		else mesh.text = "MANUAL";
+	}
+
+	void ShowSkater(){
+		TextMesh mesh = (TextMesh)skater3DText.GetComponent(typeof(TextMesh));
+		if(GlobalSettings.useSkater) mesh.text = "SKATEBOARD";
+		else mesh.text = "BMX";
 	}
 
 	/// <summary>
