@@ -9,6 +9,13 @@ using Xunit;
 public class InGameTests
 {
 	static Vector3 Rider() { return Play.Find("Skater").position; }
+	/// <summary>Ground on row 1 with a run of seven kicker tiles (2) from column 15, and the finish at column 50.</summary>
+	static string KickerRun()
+	{
+		string ground = string.Join(",", Enumerable.Range(0, 60).Select(c => c >= 15 && c < 22 ? 2 : 1));
+		string empty = string.Join(",", new int[60]);
+		return string.Join("\n", empty.Substring(0, 100) + "96" + empty.Substring(101), ground, empty, empty);
+	}
 
 	[Fact]
 	public void WithNoInputTheRiderRidesLevelOneToTheFinishAndTheProgressIsSaved()
@@ -84,6 +91,55 @@ public class InGameTests
 			x = Rider().x;
 			play.host.Wait(1);
 			Assert.Equal(x, Rider().x);
+		}
+	}
+
+	[Fact]
+	public void ATrickLandedOnARailScoresTogetherWithTheGrind()
+	{
+		using (Play play = new Play())
+		{
+			// The grind tip was seen before; the trial's level 5 has a rail at columns 8 to 11.
+			GlobalSettings.customGrind = true;
+			play.StartLevel(2, 1, 5, null);
+			play.Frames(188);
+			play.host.Tap(400, 100);
+			play.host.Wait(10);
+			// A trick (100 in auto mode), then the grind (25) in the same combo.
+			Assert.Equal(125, GlobalSettings.levelSelectCurrentScore);
+		}
+	}
+
+	[Fact]
+	public void WithNoInputARunOfKickersIsRiddenToTheFinish()
+	{
+		using (Play play = new Play())
+		{
+			play.StartLevel(1, 1, 5, KickerRun());
+			play.host.Wait(20);
+			// Past the kickers, back on the ground.
+			Assert.Equal(-10 + 5 - Tile.collisionBuffer, Rider().y, 3);
+			play.host.Wait(20);
+			Assert.Equal("LEVEL 1 COMPLETE!", Play.Text("PopupTitle"));
+		}
+	}
+
+	[Fact]
+	public void ATrickOffAShallowKickerLiftsLittle()
+	{
+		using (Play play = new Play())
+		{
+			play.StartLevel(1, 1, 5, KickerRun());
+			play.Frames(370);
+			// The trick pops the rider from just above the kickers (y 0), where the slope is shallow.
+			play.host.Tap(400, 100);
+			float top = float.MinValue;
+			for (int i = 0; i < 30; i++)
+			{
+				play.Frames(1);
+				top = Mathf.Max(top, Rider().y);
+			}
+			Assert.InRange(top, 4.5f, 6);
 		}
 	}
 

@@ -46,6 +46,42 @@ public class RaceRulesTests
 	}
 
 	[Fact]
+	public void AGhostThatFillsItsWholeBufferPlaysToItsLastFrame()
+	{
+		using (Play play = new Play())
+		{
+			// The images, race 1's map and a ghost of as many frames as the buffer holds, a frame every 0.1 ms.
+			string shipped = Engine.resourcesPath, resources = Path.Combine(play.data, "Resources");
+			Directory.CreateDirectory(Path.Combine(resources, "RecordingsBIN"));
+			Directory.CreateDirectory(Path.Combine(resources, "RaceLevels"));
+			foreach (string image in Directory.GetFiles(shipped))
+				File.Copy(image, Path.Combine(resources, Path.GetFileName(image)));
+			File.Copy(Path.Combine(shipped, "RaceLevels/Level1.txt"), Path.Combine(resources, "RaceLevels/Level1.txt"));
+			int frames = GlobalSettings.ghostPositions.Length;
+			using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(resources, "RecordingsBIN/Record1.bytes"))))
+			{
+				w.Write((float)frames);
+				for (int i = 0; i < frames; i++)
+				{
+					w.Write(1 + i * 0.01f); w.Write(-5.7f); w.Write(0f); w.Write(i * 0.0001f); w.Write(0f);
+				}
+			}
+			Engine.resourcesPath = resources;
+			try
+			{
+				GlobalSettings.raceMode = true;
+				play.StartLevel(1, 1, 5, null);
+				play.host.Wait(5);
+			}
+			finally
+			{
+				Engine.resourcesPath = shipped;
+			}
+			Assert.Equal(1 + (frames - 1) * 0.01f, Play.Find("GhostSkater").position.x, 1);
+		}
+	}
+
+	[Fact]
 	public void EachRaceHasItsLocationFromTheMenuOnEitherPage()
 	{
 		using (Play play = new Play())

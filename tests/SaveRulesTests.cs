@@ -54,6 +54,19 @@ public class SaveRulesTests
 	}
 
 	[Fact]
+	public void TheCurrentScoreLoadsBackAsTheWholePointsSaved()
+	{
+		using (new Play())
+		{
+			GlobalSettings.levelSelectCurrentScore = 250.5f;
+			GlobalSettings.SaveLevelSelectScore();
+			Restart();
+			GlobalSettings.LoadLevelSelectUserData();
+			Assert.Equal(250, GlobalSettings.levelSelectCurrentScore);
+		}
+	}
+
+	[Fact]
 	public void UnlockAndCompletionCountsOnlyGrow()
 	{
 		using (new Play())

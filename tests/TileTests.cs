@@ -57,6 +57,32 @@ public class TileTests
 	}
 
 	[Fact]
+	public void HalfSlamTilesSlamLowOnlyOnTheirOwnSideOfTheCentre()
+	{
+		using (new Play())
+		{
+			Transform right = Rider(2, -2), left = Rider(-2, -2);
+			Assert.True(At(new Tile2114()).CheckSlam(right));
+			Assert.False(At(new Tile2114()).CheckSlam(left));
+			Assert.True(At(new Tile2116()).CheckSlam(left));
+			Assert.False(At(new Tile2116()).CheckSlam(right));
+		}
+	}
+
+	[Fact]
+	public void RaisedHalfTileSnapsARiderAboveItOnlyWhenForced()
+	{
+		using (new Play())
+		{
+			Tile77 tile = At(new Tile77());
+			Transform rider = Rider(2, 3);
+			Assert.False(tile.CheckCollision(rider, rider, false));
+			Assert.True(tile.CheckCollision(rider, rider, true));
+			Assert.Equal(-(Tile.collisionBuffer + Tile.grindDepth), rider.position.y, 3);
+		}
+	}
+
+	[Fact]
 	public void GrindTileGrindsPastItsFirstSeventh()
 	{
 		using (new Play())

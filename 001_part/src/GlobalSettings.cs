@@ -1095,9 +1095,15 @@ public class GlobalSettings
 		{
 			for (int i = 0; i < numberOfRaces; i++)
 			{
-				// The hash result is worked out here, but flags are parsed whether or not it
-				// matched.
-				raceFlags[i] = int.Parse(array[i]);
+				// Flags whose text does not match the hash read as 0.
+				if (flag)
+				{
+					raceFlags[i] = 0;
+				}
+				else
+				{
+					raceFlags[i] = int.Parse(array[i]);
+				}
 				totalFlags += raceFlags[i];
 			}
 		}
@@ -1638,9 +1644,8 @@ public class GlobalSettings
 		PlayerPrefs.SetFloat("LEVEL_SELECT_CURRENT_CHECKPOINT_X", levelSelectCurrentCheckpointXPos);
 		PlayerPrefs.SetFloat("LEVEL_SELECT_CURRENT_CHECKPOINT_Y", levelSelectCurrentCheckpointYPos);
 		PlayerPrefs.SetInt("LEVEL_SELECT_CURRENT_SCORE", (int)levelSelectCurrentScore);
-		// The hash is taken over the float's string form, while the int-cast value is what gets
-		// stored. A score with a fraction therefore fails the check on load and resets to 0.
-		levelSelectCurrentScoreHash = Md5Sum(string.Empty + levelSelectCurrentScore + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+		// The hash is taken over the int-cast value that gets stored, as the load checks it.
+		levelSelectCurrentScoreHash = Md5Sum(string.Empty + (int)levelSelectCurrentScore + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
 		PlayerPrefs.SetString("LSCSCH", levelSelectCurrentScoreHash);
 		PlayerPrefs.Flush();
 	}
@@ -1794,8 +1799,8 @@ public class GlobalSettings
 		}
 		levelSelectCurrentScore = PlayerPrefs.GetInt("LEVEL_SELECT_CURRENT_SCORE");
 		levelSelectCurrentScoreHash = PlayerPrefs.GetString("LSCSCH");
-		// Here the loaded int is converted to float and then to string, so only whole-number
-		// scores still match their saved hash.
+		// Here the loaded int is converted to float and then to string, which gives the same text
+		// as the int the save hashed.
 		string str = Md5Sum(string.Empty + levelSelectCurrentScore + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
 		if (!str.Equals(levelSelectCurrentScoreHash))
 		{

@@ -87,7 +87,7 @@ public class LevelSetup : MonoBehaviour {
 			GlobalSettings.pitchForkList.Clear();
 			GlobalSettings.ghoulList.Clear();
 			GlobalSettings.flamingBarrelList.Clear();
-			// Fixed at 50 slots and indexed by boulderCount-1 in LoadMapSegment. A segment with
+			// Fixed at 50 slots and indexed by boulderCount-1 in LoadMapSegment. A level with
 			// more than 50 counted movers, taken up to and including the last car, throws
 			// IndexOutOfRangeException.
 			GlobalSettings.lhsWheelList = new Transform[50];
@@ -277,7 +277,7 @@ public class LevelSetup : MonoBehaviour {
 		verts 							= new ArrayList();
 		uvs 							= new ArrayList();
 		tris 							= new ArrayList();
-		int boulderCount 				= 0;
+		int boulderCount 				= GlobalSettings.boulderList.Count;
 		
 		bool justRender					= true;
 		for(int cntY = tileYStart; cntY < tileYEnd; cntY ++)
@@ -448,9 +448,9 @@ public class LevelSetup : MonoBehaviour {
 					}else
 				   	if(tileNum == GlobalSettings.birdTileID)
 				   	{
-				   		// boulderCount counts birds, slow boulders and both terrain boulders in
-				   		// this segment. It is reset per segment and is used as the wheel-array
-				   		// index for cars.
+				   		// boulderCount counts birds, slow boulders and both terrain boulders,
+				   		// going on from the earlier segments' movers in boulderList. It is used
+				   		// as the wheel-array index for cars.
 				   		boulderCount ++;
 						// Locations 1 and 4 keep boulderMaster as the bird prefab with no vertical
 						// lift, although location 4 bird tiles do not reach here.

@@ -480,7 +480,7 @@ public partial class SkaterControl : MonoBehaviour {
 		if( !inTrickCombo ) {
 			StartTrickCombo();
 		} else {
-			currentComboScore += CalculateTrickScore(trickType);
+			currentComboScore += CalculateTrickScore(currentScoringTrick);
 		}
 		
 		currentScoringTrick = trickType;

@@ -196,14 +196,16 @@ private Tile GetTileAtIndex(int xPos, int yPos, bool checkSlams)
         return null;
     }
 
-    // Tile objects are shared per type, so tilePos is rewritten on each lookup. A tile returned
-    // earlier takes the position of the latest lookup of its type.
-    if(tileMappings[mapType] != null)
+    // Each lookup gets its own object of the type's class, so a tile returned earlier keeps its
+    // position when another tile of its type is looked up.
+    Tile tile = tileMappings[mapType];
+    if(tile != null)
     {
-        tileMappings[mapType].tilePos = new Vector3((tileWidth * x), (tileHeight * y) * -1.0f, tileZPos);
+        tile = (Tile)System.Activator.CreateInstance(tile.GetType());
+        tile.tilePos = new Vector3((tileWidth * x), (tileHeight * y) * -1.0f, tileZPos);
     }
 
-    return tileMappings[mapType];
+    return tile;
 }
 
 /// <summary>
@@ -494,8 +496,7 @@ private void DoTrick(int trickType)
 
     if(scoringTrick == true)
     {
-        // grindDepth ends at normalGrindDepth on every path, because it is set again below after
-        // the smith or ledge choice.
+        // grindDepth is normalGrindDepth unless the skater starts a smith-style grind below.
         Tile.grindDepth = Tile.normalGrindDepth;
 
         if(GlobalSettings.useSkater == true &&
@@ -516,8 +517,6 @@ private void DoTrick(int trickType)
                 }
             }
         }
-
-        Tile.grindDepth = Tile.normalGrindDepth;
 
         // Only scoring tricks reach the combo and refresh lastTrickTime; pedal, push and landings
         // never do.
@@ -1078,6 +1077,8 @@ private void DropBoardAndTakeOff()
 {
     standingStill = false;
     currentMoveType = MOVE_ROLLING;
+    // The push-off ends here, so the push or pedal below is not dropped as a running trick.
+    TrickFinished();
 
     // Picks push or pedal to match the current rider type. The land sound plays only for the
     // skater.
@@ -1290,9 +1291,8 @@ private void OnJumpStart(bool inertiaDrivenJump)
             // Steeper kicker slopes are more negative, so colSlope * speed * -0.01 gives a
             // positive lift. Example: slope -30, speed 10 gives 3.0.
             float boost = colSlope * moveVector.x * -0.01f;
-            // Mathf.Max makes maxKickerBoostForce a floor, not a cap: the added lift is never
-            // below it, even on a shallow slope.
-            boost = Mathf.Max(maxKickerBoostForce, boost);
+            // maxKickerBoostForce caps the added lift on steep slopes.
+            boost = Mathf.Min(maxKickerBoostForce, boost);
             moveVector.y = moveVector.y + boost;
         }
         else if(colSlope < 0.0f && inertiaDrivenJump == true)
@@ -1309,7 +1309,7 @@ private void OnJumpStart(bool inertiaDrivenJump)
             float colSlope = currRearTile.GetSlopeAtCollisionPoint(rearCollisionPoint);
 
             float boost = colSlope * moveVector.x * -0.01f;
-            boost = Mathf.Max(maxKickerBoostForce, boost);
+            boost = Mathf.Min(maxKickerBoostForce, boost);
             moveVector.y = moveVector.y + boost;
         }
     }

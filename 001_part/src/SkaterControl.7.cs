@@ -250,7 +250,7 @@ public partial class SkaterControl : UnityEngine.MonoBehaviour {
             if (currTile != null) {
                 if (currTile.IsLedge(theSkater)) {
                     StopAllLoopingSounds();
-                    if (useLedgeSoundOnRails) {
+                    if (currTile.IsLedge(theSkater) || useLedgeSoundOnRails) {
                         PlaySound(soundLedgeGrind);
                     } else {
                         PlaySound(soundRailGrind);
@@ -266,10 +266,9 @@ public partial class SkaterControl : UnityEngine.MonoBehaviour {
                         } else {
                             Tile.grindDepth = Tile.ledgeGrindDepth;
                         }
+                    } else {
+                        Tile.grindDepth = Tile.ledgeGrindDepth;
                     }
-                    // This line runs after the block above, so ledges always end with
-                    // ledgeGrindDepth whatever the trick was.
-                    Tile.grindDepth = Tile.ledgeGrindDepth;
                     if (currTile.IsVehicle(theSkater) && timeSinceCarHorn > carHornDelay) {
                         PlaySound(soundCarHorn);
                         timeSinceCarHorn = 0f;

@@ -25,7 +25,7 @@ public class Tile2114 : Tile1
         float skaterX = collisionPoint.position.x;
         float skaterY = collisionPoint.position.y;
 
-        if(skaterX > tileX + tileWidth/2 && skaterY < tileY - collisionBuffer) {
+        if(skaterX > tileX && skaterY < tileY - collisionBuffer) {
             return true;
         }
         return false;

@@ -25,8 +25,6 @@ public class Tile77 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        // Forcing is always turned off here, so snaps depend only on depth.
-        forceSnapTo = false;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
         float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
 
