@@ -250,12 +250,7 @@ public partial class SkaterControl : UnityEngine.MonoBehaviour {
             if (currTile != null) {
                 if (currTile.IsLedge(theSkater)) {
                     StopAllLoopingSounds();
-                    if (currTile.IsLedge(theSkater) || useLedgeSoundOnRails) {
-                        PlaySound(soundLedgeGrind);
-                    } else {
-                        PlaySound(soundRailGrind);
-                        PlaySound(soundRailHit);
-                    }
+                    PlaySound(soundLedgeGrind);
                     if (GlobalSettings.useSkater) {
                         if (currentTrick == TRICK_SMITH_GRIND || currentTrick == TRICK_BOARDSLIDE || currentTrick == TRICK_DARKSLIDE) {
                             if (GlobalSettings.useSkater) {
