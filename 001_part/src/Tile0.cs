@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile0 : Tile
 {
-	public Tile0()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 0;

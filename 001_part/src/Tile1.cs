@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile1 : Tile
 {
-	public Tile1()
-	{}
 	public override int GetTileID()
 	{
 		return 1;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile10 : Tile
 {
-	public Tile10()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 10;

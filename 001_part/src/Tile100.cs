@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile100 : Tile
 {
-	public Tile100()
-	{}
 	public override int GetTileID()
 	{
 		return 100;

@@ -5,14 +5,12 @@ using UnityEngine;
 /// </summary>
 public class Tile101 : Tile
 {
-	public Tile101()
-	{}
 	public override int GetTileID()
 	{
 		return 101;
 	}
 	
-	public override bool CheckBoost(Transform theTrans)
+	public override bool CheckBoost(Transform skaterTransform)
 	{
 		return true;
 	}

@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile102 : Tile1
 {
-	public Tile102()
-	{}
 	public override int GetTileID()
 	{
 		return 102;

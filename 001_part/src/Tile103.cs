@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile103 : Tile1
 {
-	public Tile103()
-	{}
 	public override int GetTileID()
 	{
 		return 103;

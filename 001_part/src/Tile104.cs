@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile104 : Tile1
 {
-	public Tile104()
-	{}
 	public override int GetTileID()
 	{
 		return 104;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile105 : Tile
 {
-	public Tile105()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 105;

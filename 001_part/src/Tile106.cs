@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile106 : Tile
 {
-	public Tile106()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 106;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile107 : Tile
 {
-	public Tile107()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 107;

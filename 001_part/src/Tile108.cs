@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile108 : Tile
 {
-	public Tile108()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 108;

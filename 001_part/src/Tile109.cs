@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile109 : Tile
 {
-	public Tile109()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 109;

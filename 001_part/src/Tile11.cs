@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile11 : Tile
 {
-	public Tile11()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 11;
@@ -16,11 +12,11 @@ public class Tile11 : Tile
 	
 	public override float GetSlopeAtCollisionPoint(Transform collisionPoint)
 	{
-		float skaterX = (tilePos.x - tileWidth/2);
+		float tileLeftEdge = (tilePos.x - tileWidth/2);
 		float hitX = collisionPoint.position.x;
-		float hitDiff = hitX - skaterX;
+		float distanceFromLeftEdge = hitX - tileLeftEdge;
 		// For example, with tileWidth 4, hits less than 1 unit from the left edge get -45°.
-		if(hitDiff < (tileWidth/4))
+		if(distanceFromLeftEdge < (tileWidth/4))
 		{
 			return -45.0f;
 		}
@@ -37,7 +33,6 @@ public class Tile11 : Tile
 		float skaterBottomPoint = collisionPoint.position.y;
 		
 		float yIntersect = tileTop - skaterBottomPoint;
-		float skaterHalfWidth = tileWidth /2 + collisionBuffer;
 		float skaterPointX = collisionPoint.position.x;
 		
 		float xIntersect = skaterPointX - tileLeftPoint;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile110 : Tile32
 {
-	public Tile110()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 110;

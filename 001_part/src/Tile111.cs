@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile111 : Tile
 {
-	public Tile111()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 111;
@@ -44,10 +40,10 @@ public class Tile111 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// Example with tileWidth 6: a slam needs x more than 1 unit from the left edge and y below
 		// centre + tileHeight/3.
-		if((skaterX > skaterStartX + tileWidth/6) &&
+		if((skaterX > tileLeftEdge + tileWidth/6) &&
 			(skaterY < tileY + tileHeight/3 ))
 		{
 			return true;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile112 : Tile
 {
-	public Tile112()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 112;
@@ -43,10 +39,10 @@ public class Tile112 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// Example with tileWidth 4: a slam needs x less than 3 units from the left edge and y
 		// below centre + tileHeight/3.
-		if((skaterX < skaterStartX + (tileWidth/4)*3) &&
+		if((skaterX < tileLeftEdge + (tileWidth/4)*3) &&
 			(skaterY < tileY + tileHeight/3 ))
 		{
 			return true;

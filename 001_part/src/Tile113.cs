@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile113 : Tile
 {
-	public Tile113()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 113;
@@ -43,11 +39,11 @@ public class Tile113 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// The slam band runs from one third to three quarters of the width. With tileWidth 12 that
 		// is 4 to 9 units from the left edge.
-		if((skaterX > skaterStartX + tileWidth/3) &&
-			(skaterX < skaterStartX + (tileWidth/4)*3) &&
+		if((skaterX > tileLeftEdge + tileWidth/3) &&
+			(skaterX < tileLeftEdge + (tileWidth/4)*3) &&
 			(skaterY < tileY + tileHeight/4 ))
 		{
 			return true;

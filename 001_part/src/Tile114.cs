@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile114 : Tile
 {
-	public Tile114()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 114;
@@ -43,9 +39,9 @@ public class Tile114 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// A slam needs x past the first sixth of the width and y below centre + tileHeight/3.
-		if((skaterX > skaterStartX + tileWidth/6) &&
+		if((skaterX > tileLeftEdge + tileWidth/6) &&
 			(skaterY < tileY + tileHeight/3 ))
 		{
 			return true;

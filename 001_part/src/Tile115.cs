@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile115 : Tile
 {
-	public Tile115()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 115;
@@ -43,11 +39,11 @@ public class Tile115 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// With tileWidth 6 the band is 2 to 4 units from the left edge. It is also height-limited
 		// to tileHeight/2.5 above centre.
-		if((skaterX > skaterStartX + tileWidth/3) &&
-			(skaterX < skaterStartX + (tileWidth/3) *2) &&
+		if((skaterX > tileLeftEdge + tileWidth/3) &&
+			(skaterX < tileLeftEdge + (tileWidth/3) *2) &&
 				(skaterY < tileY + tileHeight/2.5f))
 		{
 			return true;

@@ -5,16 +5,12 @@ using UnityEngine;
 /// </summary>
 public class Tile116 : Tile
 {
-	public Tile116()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 116;
 	}
 	
-	public override bool IsGrind(Transform collisionPoint)
+	public override bool IsGrind(Transform skaterTransform)
 	{
 		return false;
 	}

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile117 : Tile31
 {
-	public Tile117()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 117;
@@ -20,9 +16,9 @@ public class Tile117 : Tile31
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// A slam needs the point in the left quarter and below tileHeight/5 above centre.
-		if((skaterX < skaterStartX + tileWidth/4)  &&
+		if((skaterX < tileLeftEdge + tileWidth/4)  &&
 			(skaterY < tileY + tileHeight/5)) 
 		{
 			return true;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile118 : Tile
 {
-	public Tile118()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 118;
@@ -43,8 +39,8 @@ public class Tile118 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
-		if((skaterX > skaterStartX + tileWidth/4) &&
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
+		if((skaterX > tileLeftEdge + tileWidth/4) &&
 			
 			(skaterY < tileY + tileHeight/4 ))
 		{

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile119 : Tile
 {
-	public Tile119()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 119;
@@ -40,9 +36,7 @@ public class Tile119 : Tile
 	{
 		tileX = tilePos.x;
 		tileY = tilePos.y;
-		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
 		if((skaterY < tileY + tileHeight/4)) 
 		{
 			return true;

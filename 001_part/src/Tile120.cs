@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile120 : Tile
 {
-	public Tile120()
-	{
-	}
-	
 	public override int GetTileID()
 	{
 		return 120;
@@ -42,10 +38,10 @@ public class Tile120 : Tile
 		tileY = tilePos.y;
 		float skaterX = collisionPoint.position.x;
 		float skaterY = collisionPoint.position.y;
-		float skaterStartX = tilePos.x - (tileWidth/2);
+		float tileLeftEdge = tilePos.x - (tileWidth/2);
 		// tileWidth/4*3 evaluates as (tileWidth/4)*3. With tileWidth 4 the limit is 3 units from
 		// the left edge.
-		if((skaterX < skaterStartX + tileWidth/4 *3) &&
+		if((skaterX < tileLeftEdge + tileWidth/4 *3) &&
 			(skaterY < tileY + tileHeight/6 )
 			)
 		{

@@ -6,11 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Tile13 : Tile
 {
-    public Tile13()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 13;
@@ -27,20 +22,20 @@ public class Tile13 : Tile
     /// </summary>
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         // Example: width 1, buffer 0.1 gives 0.6; a point 0.8 below the top is raised by 0.2.
-        float playerY = tileWidth/2 + collisionBuffer; 
+        float snapDepth = tileWidth/2 + collisionBuffer; 
         // far check
         float skaterX = collisionPoint.position.x;
-        float distFromTop = skaterX - tileX;
+        float distanceFromLeftEdge = skaterX - tileLeftEdge;
 
-        if(skaterY > playerY || forceSnapTo) {
+        if(depthBelowTop > snapDepth || forceSnapTo) {
             // player is within bounds of the collision area
-            if(distFromTop < tileWidth/2 ) {
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+            if(distanceFromLeftEdge < tileWidth/2 ) {
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
                 return true;
             }
         }

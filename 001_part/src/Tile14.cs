@@ -6,11 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Tile14 : Tile
 {
-    public Tile14()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 14;
@@ -23,19 +18,19 @@ public class Tile14 : Tile
 
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
-        float playerY = tileWidth/2 + collisionBuffer; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
+        float snapDepth = tileWidth/2 + collisionBuffer; 
         // far check
         float skaterX = collisionPoint.position.x;
-        float distFromTop = skaterX - tileX;
+        float distanceFromLeftEdge = skaterX - tileLeftEdge;
 
-        if(skaterY > playerY || forceSnapTo) {
+        if(depthBelowTop > snapDepth || forceSnapTo) {
             // player is within bounds of the collision area
-            if(distFromTop > tileWidth/2 ) {
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+            if(distanceFromLeftEdge > tileWidth/2 ) {
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
                 return true;
             }
         }
@@ -44,20 +39,20 @@ public class Tile14 : Tile
     }
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         // The slam line sits slamBuffer deeper than the landing line, so a shallow dip snaps the
         // skater instead of slamming.
-        float playerY = tileWidth/2 + collisionBuffer + slamBuffer; 
+        float slamDepth = tileWidth/2 + collisionBuffer + slamBuffer; 
         // far check
         float skaterX = collisionPoint.position.x;
-        float distFromTop = skaterX - tileX;
+        float distanceFromLeftEdge = skaterX - tileLeftEdge;
 
-        if(skaterY > playerY) {
+        if(depthBelowTop > slamDepth) {
             // player is within bounds of the slam area
-            if(distFromTop > tileWidth/2 ) {
+            if(distanceFromLeftEdge > tileWidth/2 ) {
                 return true;
             }
         }

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile15 : Tile
 {
-    public Tile15()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 15;

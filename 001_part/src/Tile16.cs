@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile16 : Tile
 {
-    public Tile16()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 16;

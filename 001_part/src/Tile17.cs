@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile17 : Tile
 {
-    public Tile17()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 17;

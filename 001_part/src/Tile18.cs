@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile18 : Tile
 {
-    public Tile18()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 18;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile19 : Tile
 {
-    public Tile19()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 19;

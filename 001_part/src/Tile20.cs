@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile20 : Tile
 {
-    public Tile20()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 20;

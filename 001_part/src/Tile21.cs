@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile21 : Tile
 {
-    public Tile21()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 21;

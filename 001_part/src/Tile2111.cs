@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile2111 : Tile48
 {
-    public Tile2111()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2111;

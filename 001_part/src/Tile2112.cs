@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile2112 : Tile70
 {
-    public Tile2112()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2112;

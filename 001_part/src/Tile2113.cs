@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile2113 : Tile72
 {
-    public Tile2113()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2113;

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile2114 : Tile1
 {
-    public Tile2114()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2114;

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile2115 : Tile1
 {
-    public Tile2115()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2115;

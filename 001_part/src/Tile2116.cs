@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile2116 : Tile1
 {
-    public Tile2116()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2116;

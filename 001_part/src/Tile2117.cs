@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile2117 : Tile
 {
-    public Tile2117()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 2117;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile22 : Tile
 {
-    public Tile22()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 22;

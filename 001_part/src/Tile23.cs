@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile23 : Tile
 {
-    public Tile23()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 23;
@@ -17,11 +12,11 @@ public class Tile23 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
 
         // nosgrind check
         float skaterX = collisionPoint.position.x;
-        float relativeSkaterX = skaterX - tileX;
+        float relativeSkaterX = skaterX - tileLeftEdge;
 
         float sixthOfMax = tileWidth/6;
 

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile25 : Tile
 {
-    public Tile25()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 25;
@@ -14,8 +9,8 @@ public class Tile25 : Tile
 
     public override float GetSlopeAtCollisionPoint(Transform referencePoint)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float distFromLeft = referencePoint.position.x - tileX;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float distFromLeft = referencePoint.position.x - tileLeftEdge;
         float distFromLeftPercent = distFromLeft / (tileWidth);
         // Angle runs from -45 at the left edge to 0 at the right edge.
         float tileRealAngle =  -45f + distFromLeftPercent * 45;
@@ -23,14 +18,14 @@ public class Tile25 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
 
         float skaterX = collisionPoint.position.x;
         float skaterTileY = collisionPoint.position.y;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
         
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
 
 
         
@@ -43,10 +38,10 @@ public class Tile25 : Tile
             // Extra 0.3 keeps the skater slightly lower on the slope than on flat tiles.
             float tileSlopePadding = collisionBuffer + 0.3f;
             
-            float yy = skaterDistFromRight;
+            float surfaceDepth = skaterDistFromRight;
 
-            if(skaterY >= (yy + tileSlopePadding) || forceSnapTo) {
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (yy + tileSlopePadding)), skaterTransform.position.z);
+            if(depthBelowTop >= (surfaceDepth + tileSlopePadding) || forceSnapTo) {
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + tileSlopePadding)), skaterTransform.position.z);
                 return true;
             }
             return false;
@@ -59,12 +54,12 @@ public class Tile25 : Tile
             // below the surface gets moved.
             forceSnapTo = false;
             // Flat part sits half a tile width below the top, as on Tile26.
-            float tileMiddleY = tileWidth/2;
+            float surfaceDepth = tileWidth/2;
 
         
 
-            if(skaterY > tileMiddleY + collisionBuffer || forceSnapTo) {
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (tileMiddleY + collisionBuffer)), skaterTransform.position.z);
+            if(depthBelowTop > surfaceDepth + collisionBuffer || forceSnapTo) {
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + collisionBuffer)), skaterTransform.position.z);
                 return true;
             }
             return false;

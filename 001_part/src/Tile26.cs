@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile26 : Tile
 {
-    public Tile26()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 26;
@@ -21,18 +16,18 @@ public class Tile26 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
 
         
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         
         // Width 1, buffer 0.1: points deeper than 0.6 are lifted back to 0.6.
-        float tileMiddleY = tileWidth/2 + collisionBuffer;
+        float snapDepth = tileWidth/2 + collisionBuffer;
 
 
-        if(skaterY > tileMiddleY || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - tileMiddleY), skaterTransform.position.z);
+        if(depthBelowTop > snapDepth || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
             return true;
         }
 

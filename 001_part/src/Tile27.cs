@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile27 : Tile
 {
-    public Tile27()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 27;
@@ -21,17 +16,17 @@ public class Tile27 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
 
         
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         
-        float tileMiddleY = tileWidth/2 + collisionBuffer;
+        float snapDepth = tileWidth/2 + collisionBuffer;
 
 
-        if(skaterY > tileMiddleY || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - tileMiddleY), skaterTransform.position.z);
+        if(depthBelowTop > snapDepth || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
             return true;
         }
 
@@ -44,11 +39,11 @@ public class Tile27 : Tile
     public override bool CheckSlam(Transform collisionPoint)
     {
 
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
 
         // nosgrind check
         float skaterX = collisionPoint.position.x;
-        float relativeSkaterX = skaterX - tileX;
+        float relativeSkaterX = skaterX - tileLeftEdge;
 
         float middle = tileWidth/2; 
 

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile288 : Tile15
 {
-    public Tile288()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 288;

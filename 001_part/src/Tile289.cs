@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile289 : Tile15
 {
-    public Tile289()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 289;

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile29 : Tile
 {
-    public Tile29()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 29;
@@ -21,25 +16,25 @@ public class Tile29 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
 
         float skaterX = collisionPoint.position.x;
         float skaterTileY = collisionPoint.position.y;
-        float skaterDistFromLeft = skaterX - tileX;
-        float skaterY = tileY - skaterTileY; 
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
+        float depthBelowTop = tileTopEdge - skaterTileY; 
 
 
 
         // simpler slope padding check for type29
-        float yy = (skaterDistFromLeft / 2) + tileHeight/2;
+        float surfaceDepth = (skaterDistFromLeft / 2) + tileHeight/2;
         float tileSlopePadding = collisionBuffer;
 
 
 
         // Inclusive test, so a point exactly on the surface still counts as contact.
-        if(skaterY >= (yy + tileSlopePadding) || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (yy + tileSlopePadding)), skaterTransform.position.z);
+        if(depthBelowTop >= (surfaceDepth + tileSlopePadding) || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + tileSlopePadding)), skaterTransform.position.z);
             
             return true;
         }

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile290 : Tile15
 {
-    public Tile290()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 290;

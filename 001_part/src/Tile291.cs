@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile291 : Tile73
 {
-    public Tile291()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 291;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile292 : Tile
 {
-    public Tile292()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 292;
@@ -18,11 +13,11 @@ public class Tile292 : Tile
     /// Grinding starts only after the first seventh of the tile. Width 7: more than 1 from the left
     /// edge.
     /// </summary>
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float skaterX = skaterTransform.position.x;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
         if (skaterDistFromLeft > tileWidth / 7)
         {
             return true;
@@ -38,28 +33,28 @@ public class Tile292 : Tile
 
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         float tileGrindY = 0;
 
         // Width does not matter here; points deeper than collisionBuffer plus grindDepth below the
         // top are lifted back to that line.
-        if(skaterY > (tileGrindY + collisionBuffer + grindDepth) || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (tileGrindY + collisionBuffer + grindDepth)), skaterTransform.position.z);
+        if(depthBelowTop > (tileGrindY + collisionBuffer + grindDepth) || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (tileGrindY + collisionBuffer + grindDepth)), skaterTransform.position.z);
             return true;
         }
         return false;
     }
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         float tileGrindY = 0;
 
         // Slam once the point is slamBuffer plus collisionBuffer below the top, at any x.
-        if(skaterY > (tileGrindY + slamBuffer + collisionBuffer)) {
+        if(depthBelowTop > (tileGrindY + slamBuffer + collisionBuffer)) {
             return true;
         }
         return false;

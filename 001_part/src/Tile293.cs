@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile293 : Tile72
 {
-    public Tile293()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 293;
@@ -23,15 +18,15 @@ public class Tile293 : Tile72
 
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
         float tileGrindY = 0;
 
         // Points deeper than collisionBuffer plus grindDepth below the top are lifted back to that
         // line.
-        if(skaterY > (tileGrindY + collisionBuffer + grindDepth) || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (tileGrindY + collisionBuffer + grindDepth)), skaterTransform.position.z);
+        if(depthBelowTop > (tileGrindY + collisionBuffer + grindDepth) || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (tileGrindY + collisionBuffer + grindDepth)), skaterTransform.position.z);
             return true;
         }
         return false;

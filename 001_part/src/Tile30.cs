@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile30 : Tile
 {
-    public Tile30()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 30;
@@ -21,25 +16,25 @@ public class Tile30 : Tile
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileX = tilePos.x - tileWidth/2;
-        float tileY = tilePos.y + tileHeight/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
 
         float skaterX = collisionPoint.position.x;
         float skaterTileY = collisionPoint.position.y;
-        float skaterDistFromRight = tileWidth - (skaterX - tileX); 
-        float skaterY = tileY - skaterTileY; 
+        float skaterDistFromRight = tileWidth - (skaterX - tileLeftEdge); 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
 
 
 
         // simpler slope padding check for type32
-        float yy = skaterDistFromRight / 2; 
+        float surfaceDepth = skaterDistFromRight / 2; 
         float tileSlopePadding = collisionBuffer;
 
 
 
         // Inclusive test, so a point exactly on the surface still counts as contact.
-        if(skaterY >= (yy + tileSlopePadding) || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (yy + tileSlopePadding)), skaterTransform.position.z);
+        if(depthBelowTop >= (surfaceDepth + tileSlopePadding) || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + tileSlopePadding)), skaterTransform.position.z);
             
             return true;
         }

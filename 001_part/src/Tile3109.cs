@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile3109 : Tile
 {
-    public Tile3109()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3109;
@@ -17,10 +12,10 @@ public class Tile3109 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
 
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX; 
+        float skaterDistFromLeft = skaterX - tileLeftEdge; 
 
 
         if(skaterDistFromLeft > tileWidth/3 && skaterDistFromLeft < (tileWidth/3)*2) {

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3111 : Tile1
 {
-    public Tile3111()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3111;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3112 : Tile3
 {
-    public Tile3112()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3112;

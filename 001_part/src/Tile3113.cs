@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3113 : Tile73
 {
-    public Tile3113()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3113;

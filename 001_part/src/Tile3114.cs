@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3114 : Tile71
 {
-    public Tile3114()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3114;

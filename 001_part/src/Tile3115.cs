@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3115 : Tile71
 {
-    public Tile3115()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3115;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3116 : Tile72
 {
-    public Tile3116()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3116;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3117 : Tile
 {
-    public Tile3117()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3117;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile3118 : Tile38
 {
-    public Tile3118()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3118;

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile3119 : Tile
 {
-    public Tile3119()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3119;
@@ -18,20 +13,20 @@ public class Tile3119 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
 
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
         // This is a fifth of the width. Width 5: the slam band is x between 1 and 4.
-        float sixthOfMax = tileWidth/5;
-        float yMinus = tileWidth/3;
-        if(skaterY > yMinus + collisionBuffer) {
-            if(skaterDistFromLeft > sixthOfMax && skaterDistFromLeft < sixthOfMax * 4) {
+        float fifthOfWidth = tileWidth/5;
+        float surfaceDepth = tileWidth/3;
+        if(depthBelowTop > surfaceDepth + collisionBuffer) {
+            if(skaterDistFromLeft > fifthOfWidth && skaterDistFromLeft < fifthOfWidth * 4) {
                 return true;
             } else {
                 return false;

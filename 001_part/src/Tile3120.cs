@@ -3,11 +3,6 @@ using UnityEngine;
 
 public class Tile3120 : Tile
 {
-    public Tile3120()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 3120;
@@ -18,16 +13,16 @@ public class Tile3120 : Tile
     /// </summary>
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
 
-        float skaterY = tileY - collisionPoint.position.y;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y;
         float skaterX = collisionPoint.position.x; 
-        float playerY = tileWidth/2 + collisionBuffer; 
+        float snapDepth = tileWidth/2 + collisionBuffer; 
 
-        if(skaterY > playerY || forceSnapTo) {
+        if(depthBelowTop > snapDepth || forceSnapTo) {
             // This compares the point against the centre, not the left edge.
             if(skaterX < tilePos.x) {
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
                 return true;
             }
             
@@ -43,15 +38,15 @@ public class Tile3120 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        // TILEX and TILEY are left and TOP of TILE
-        float tileY = tilePos.y + tileHeight/2;
+        // tileLeftEdge and tileTopEdge are the left and top of the tile
+        float tileTopEdge = tilePos.y + tileHeight/2;
 
-        float skaterY = tileY - collisionPoint.position.y;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y;
 
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
 
         if(skaterDistFromLeft > tileWidth/3 && skaterDistFromLeft < ((tileWidth/3)*2)) {
@@ -60,7 +55,7 @@ public class Tile3120 : Tile
         }
 
         // Width 3: depth strictly between 1 and 2, with x less than 2 from the left edge.
-        if(skaterY > tileWidth/3 && skaterY < ((tileWidth/3)*2) && skaterDistFromLeft < ((tileWidth/3)*2) ) {
+        if(depthBelowTop > tileWidth/3 && depthBelowTop < ((tileWidth/3)*2) && skaterDistFromLeft < ((tileWidth/3)*2) ) {
             // player is within bounds of the collision area
             return true;
         }

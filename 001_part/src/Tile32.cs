@@ -5,21 +5,17 @@ using UnityEngine;
 /// </summary>
 public class Tile32 : Tile
 {
-    public Tile32()
-    {
-        // nothing special here
-    }
     public override int GetTileID()
     {
         return 32;
     }
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
-        float skaterY = tileY - collisionPoint.position.y;
-        float playerY = tileWidth/2 + collisionBuffer;
-        if(skaterY > playerY || forceSnapTo) {
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+        float tileTopEdge = tilePos.y + tileHeight/2;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y;
+        float snapDepth = tileWidth/2 + collisionBuffer;
+        if(depthBelowTop > snapDepth || forceSnapTo) {
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
             return true;
         }
         return false;

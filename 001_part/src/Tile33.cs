@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile33 : Tile
 {
-    public Tile33()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 33;

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile34 : Tile
 {
-    public Tile34()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 34;

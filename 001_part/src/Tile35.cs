@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile35 : Tile
 {
-    public Tile35()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 35;

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile36 : Tile
 {
-    public Tile36()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 36;
@@ -17,22 +12,22 @@ public class Tile36 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileY = tilePos.y + tileHeight/2;
+        float tileTopEdge = tilePos.y + tileHeight/2;
         float skaterTileY = collisionPoint.position.y;
-        float skaterY = tileY - skaterTileY; 
+        float depthBelowTop = tileTopEdge - skaterTileY; 
 
-        float tileSlopePadding = tileWidth/5; 
+        float surfaceDepth = tileWidth/5; 
         
 
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
-        // Width 5 gives 1, so the band is x between 1 and 4; the name does not match the fifth.
-        float sixthOfMax = tileWidth/5;
-        if(skaterY > tileSlopePadding + collisionBuffer) {
-            if(skaterDistFromLeft > sixthOfMax && skaterDistFromLeft < sixthOfMax * 4) {
+        // Width 5 gives 1, so the band is x between 1 and 4.
+        float fifthOfWidth = tileWidth/5;
+        if(depthBelowTop > surfaceDepth + collisionBuffer) {
+            if(skaterDistFromLeft > fifthOfWidth && skaterDistFromLeft < fifthOfWidth * 4) {
                 return true;
             } else {
                 return false;

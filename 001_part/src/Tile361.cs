@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile361 : Tile
 {
-    public Tile361()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 361;
@@ -17,23 +12,23 @@ public class Tile361 : Tile
     /// </summary>
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
-        float skaterY = tileY - collisionPoint.position.y; 
-        float playerY = tileWidth/2; 
+        float tileTopEdge = tilePos.y + tileHeight/2;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y; 
+        float surfaceDepth = tileWidth/2; 
 
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
         // Outside the left third there is never contact, even with forceSnapTo, leaving that part
         // to CheckSlam.
         if(skaterDistFromLeft < tileWidth/3)
         {
-            if(skaterY > playerY + collisionBuffer || forceSnapTo) {
+            if(depthBelowTop > surfaceDepth + collisionBuffer || forceSnapTo) {
                 // player is within bounds of the collision area
 
-                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - (playerY + collisionBuffer)), skaterTransform.position.z);
+                skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + collisionBuffer)), skaterTransform.position.z);
                 return true;
             }
 
@@ -50,9 +45,9 @@ public class Tile361 : Tile
     public override bool CheckSlam(Transform collisionPoint)
     {
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
         if(skaterDistFromLeft > tileWidth/3) {
             // player is within bounds of the collision area

@@ -3,11 +3,6 @@ using UnityEngine;
 
 public class Tile364 : Tile
 {
-    public Tile364()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 364;
@@ -19,13 +14,13 @@ public class Tile364 : Tile
     /// </summary>
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
-        float skaterY = tileY - collisionPoint.position.y; 
-        float playerY = tileWidth/2 + collisionBuffer; 
+        float tileTopEdge = tilePos.y + tileHeight/2;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y; 
+        float snapDepth = tileWidth/2 + collisionBuffer; 
 
-        if(skaterY > playerY || forceSnapTo) {
+        if(depthBelowTop > snapDepth || forceSnapTo) {
             // player is within bounds of the collision area
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
             return true;
         }
 
@@ -38,20 +33,20 @@ public class Tile364 : Tile
     /// </summary>
     public override bool CheckSlam(Transform collisionPoint)
     {
-        float tileY = tilePos.y + tileHeight/2;
-        float skaterY = tileY - collisionPoint.position.y; 
+        float tileTopEdge = tilePos.y + tileHeight/2;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y; 
 
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
         // This uses height, while the landing line uses width, so the two depths match only on
         // square tiles.
-        float playerYbuffer = tileHeight/2 + collisionBuffer + slamBuffer; 
+        float slamDepth = tileHeight/2 + collisionBuffer + slamBuffer; 
 
         if(skaterDistFromLeft > tileWidth/3 && skaterDistFromLeft < ((tileWidth/3)*2)) {
-            if(skaterY > playerYbuffer) {
+            if(depthBelowTop > slamDepth) {
                 // player is within bounds of the collision area
                 return true;
             }

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class Tile365 : Tile
 {
-    public Tile365()
-    {
-        // nothing special here
-    }
-
     public override int GetTileID()
     {
         return 365;
@@ -18,13 +13,13 @@ public class Tile365 : Tile
     /// </summary>
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
-        float tileY = tilePos.y + tileHeight/2;
-        float skaterY = tileY - collisionPoint.position.y; 
-        float playerY = tileWidth/2 + collisionBuffer; 
+        float tileTopEdge = tilePos.y + tileHeight/2;
+        float depthBelowTop = tileTopEdge - collisionPoint.position.y; 
+        float snapDepth = tileWidth/2 + collisionBuffer; 
 
-        if(skaterY > playerY || forceSnapTo) {
+        if(depthBelowTop > snapDepth || forceSnapTo) {
             // player is within bounds of the collision area
-            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (skaterY - playerY), skaterTransform.position.z);
+            skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
             return true;
         }
 
@@ -38,9 +33,9 @@ public class Tile365 : Tile
     public override bool CheckSlam(Transform collisionPoint)
     {
         // nosgrind check
-        float tileX = tilePos.x - tileWidth/2;
+        float tileLeftEdge = tilePos.x - tileWidth/2;
         float skaterX = collisionPoint.position.x;
-        float skaterDistFromLeft = skaterX - tileX;
+        float skaterDistFromLeft = skaterX - tileLeftEdge;
 
         if(skaterDistFromLeft > tileWidth/3 && skaterDistFromLeft < ((tileWidth/3)*2)) {
             // player is within bounds of the collision area

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile37 : Tile
 {
-	public Tile37()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 37;

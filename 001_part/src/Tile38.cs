@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile38 : Tile
 {
-	public Tile38()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 38;
@@ -16,10 +12,10 @@ public class Tile38 : Tile
 
 	public override bool CheckSlam(Transform collisionPoint)
 	{
-		float num = tilePos.x - tileWidth / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
 		float x = collisionPoint.position.x;
-		float num2 = x - num;
-		if ((double)num2 > (double)tileWidth / 2.5)
+		float distanceFromLeftEdge = x - tileLeftEdge;
+		if (distanceFromLeftEdge > tileWidth / 2.5)
 		{
 			return true;
 		}

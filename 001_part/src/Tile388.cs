@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile388 : Tile42
 {
-	public Tile388()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 388;

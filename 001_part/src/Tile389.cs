@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile389 : Tile
 {
-	public Tile389()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 389;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile390 : Tile
 {
-	public Tile390()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 390;

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile391 : Tile38
 {
-	public Tile391()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 391;

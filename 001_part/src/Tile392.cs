@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile392 : Tile
 {
-	public Tile392()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 392;

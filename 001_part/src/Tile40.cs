@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile40 : Tile
 {
-	public Tile40()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 40;
@@ -21,24 +17,23 @@ public class Tile40 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = tilePos.y + tileHeight / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
-		float num3 = x - num;
-		float num4 = num2 - y;
+		float depthBelowTop = tileTopEdge - y;
 		float collisionBuffer = Tile.collisionBuffer;
-		float num5 = num + tileWidth - collisionBuffer * 2f;
-		float num6 = (x - num5) / 2f;
+		float slopeStartX = tileLeftEdge + tileWidth - collisionBuffer * 2f;
+		float surfaceDepth = (x - slopeStartX) / 2f;
 		// Left of two buffers from the right edge snaps to the top edge; beyond it the offset
 		// grows by half the overshoot.
-		if (collisionPoint.position.x < num5)
+		if (collisionPoint.position.x < slopeStartX)
 		{
-			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + num4, skaterTransform.position.z);
+			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + depthBelowTop, skaterTransform.position.z);
 		}
 		else
 		{
-			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num4 - num6), skaterTransform.position.z);
+			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - surfaceDepth), skaterTransform.position.z);
 		}
 		return true;
 	}

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4026 : Tile
 {
-	public Tile4026()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4026;
@@ -18,7 +14,6 @@ public class Tile4026 : Tile
 	{
 		tileX = tilePos.x;
 		tileY = tilePos.y;
-		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
 		if (y < tileY + tileHeight / 4f)
 		{

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4027 : Tile4026
 {
-	public Tile4027()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4027;

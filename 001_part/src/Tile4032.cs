@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4032 : Tile4026
 {
-	public Tile4032()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4032;

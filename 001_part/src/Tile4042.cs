@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4042 : Tile
 {
-	public Tile4042()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4042;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4043 : Tile
 {
-	public Tile4043()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4043;

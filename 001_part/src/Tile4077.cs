@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4077 : Tile4032
 {
-	public Tile4077()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4077;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4089 : Tile
 {
-	public Tile4089()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4089;
@@ -16,15 +12,15 @@ public class Tile4089 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num2 = num - y;
-		float num3 = tileWidth / 2f + Tile.collisionBuffer;
-		if (!(num2 > num3) && !forceSnapTo)
+		float depthBelowTop = tileTopEdge - y;
+		float snapDepth = tileWidth / 2f + Tile.collisionBuffer;
+		if (!(depthBelowTop > snapDepth) && !forceSnapTo)
 		{
 			return false;
 		}
-		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num2 - num3), skaterTransform.position.z);
+		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
 		return true;
 	}
 
@@ -32,9 +28,7 @@ public class Tile4089 : Tile
 	{
 		tileX = tilePos.x;
 		tileY = tilePos.y;
-		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
-		float num = tilePos.x - tileWidth / 2f;
 		// Slams below 0.4 of the height above the centre, whatever the horizontal position.
 		if (y < tileY + tileHeight / 2.5f)
 		{

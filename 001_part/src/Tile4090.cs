@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4090 : Tile
 {
-	public Tile4090()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4090;
@@ -16,15 +12,15 @@ public class Tile4090 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num2 = num - y;
-		float num3 = tileWidth / 2f + Tile.collisionBuffer;
-		if (!(num2 > num3) && !forceSnapTo)
+		float depthBelowTop = tileTopEdge - y;
+		float snapDepth = tileWidth / 2f + Tile.collisionBuffer;
+		if (!(depthBelowTop > snapDepth) && !forceSnapTo)
 		{
 			return false;
 		}
-		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num2 - num3), skaterTransform.position.z);
+		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
 		return true;
 	}
 
@@ -34,9 +30,9 @@ public class Tile4090 : Tile
 		tileY = tilePos.y;
 		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
-		float num = tilePos.x - tileWidth / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
 		// Horizontal cut is three quarters of the width from the left edge.
-		if (x < num + tileWidth / 4f * 3f && y < tileY + tileHeight / 2.5f)
+		if (x < tileLeftEdge + tileWidth / 4f * 3f && y < tileY + tileHeight / 2.5f)
 		{
 			return true;
 		}

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4091 : Tile
 {
-	public Tile4091()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4091;

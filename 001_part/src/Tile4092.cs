@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4092 : Tile
 {
-	public Tile4092()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4092;
@@ -18,7 +14,6 @@ public class Tile4092 : Tile
 	{
 		tileX = tilePos.x;
 		tileY = tilePos.y;
-		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
 		if (y < tileY)
 		{

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4093 : Tile
 {
-	public Tile4093()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4093;

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4111 : Tile1
 {
-	public Tile4111()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4111;

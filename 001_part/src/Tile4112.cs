@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4112 : Tile35
 {
-	public Tile4112()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4112;

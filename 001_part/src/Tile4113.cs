@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4113 : Tile
 {
-	public Tile4113()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4113;

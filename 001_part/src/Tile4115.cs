@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4115 : Tile
 {
-	public Tile4115()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4115;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4116 : Tile52
 {
-	public Tile4116()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4116;

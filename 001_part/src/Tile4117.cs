@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile4117 : Tile51
 {
-	public Tile4117()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4117;

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4118 : Tile
 {
-	public Tile4118()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4118;

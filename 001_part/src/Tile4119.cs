@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4119 : Tile
 {
-	public Tile4119()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4119;

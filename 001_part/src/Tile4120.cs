@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile4120 : Tile
 {
-	public Tile4120()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 4120;

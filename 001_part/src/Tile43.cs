@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile43 : Tile
 {
-	public Tile43()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 43;
@@ -21,16 +17,16 @@ public class Tile43 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num2 = num - y;
-		float num3 = 0f;
+		float depthBelowTop = tileTopEdge - y;
+		float surfaceDepth = 0f;
 		// A zero depth means any point a buffer below the top edge snaps.
-		if (!(num2 > num3 + Tile.collisionBuffer) && !forceSnapTo)
+		if (!(depthBelowTop > surfaceDepth + Tile.collisionBuffer) && !forceSnapTo)
 		{
 			return false;
 		}
-		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num2 - (num3 + Tile.collisionBuffer)), skaterTransform.position.z);
+		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + Tile.collisionBuffer)), skaterTransform.position.z);
 		return true;
 	}
 }

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile436 : Tile
 {
-	public Tile436()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 436;
@@ -16,16 +12,16 @@ public class Tile436 : Tile
 
 	public override bool CheckSlam(Transform collisionPoint)
 	{
-		float num = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num2 = num - y;
-		float num3 = tileWidth / 2f;
-		float num4 = tilePos.x - tileWidth / 2f;
+		float depthBelowTop = tileTopEdge - y;
+		float surfaceDepth = tileWidth / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
 		float x = collisionPoint.position.x;
-		float num5 = x - num4;
-		if (num2 > num3 + Tile.collisionBuffer)
+		float distanceFromLeftEdge = x - tileLeftEdge;
+		if (depthBelowTop > surfaceDepth + Tile.collisionBuffer)
 		{
-			if (num5 > tileWidth / 3f && num5 < tileWidth / 3f * 2f)
+			if (distanceFromLeftEdge > tileWidth / 3f && distanceFromLeftEdge < tileWidth / 3f * 2f)
 			{
 				return true;
 			}

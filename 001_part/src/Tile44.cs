@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile44 : Tile
 {
-	public Tile44()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 44;
@@ -21,21 +17,21 @@ public class Tile44 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = tilePos.y + tileHeight / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num3 = num2 - y;
-		float num4 = tileWidth / 2f + Tile.collisionBuffer;
+		float depthBelowTop = tileTopEdge - y;
+		float snapDepth = tileWidth / 2f + Tile.collisionBuffer;
 		float x = collisionPoint.position.x;
-		float num5 = x - num;
-		if (!(num3 > num4) && !forceSnapTo)
+		float distanceFromLeftEdge = x - tileLeftEdge;
+		if (!(depthBelowTop > snapDepth) && !forceSnapTo)
 		{
 			return false;
 		}
 		// Past a quarter width the call returns false even when forceSnapTo is set.
-		if (num5 < tileWidth / 4f)
+		if (distanceFromLeftEdge < tileWidth / 4f)
 		{
-			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num3 - num4), skaterTransform.position.z);
+			skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
 			return true;
 		}
 		return false;

@@ -3,10 +3,6 @@
 /// </summary>
 public class Tile45 : Tile
 {
-	public Tile45()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 45;

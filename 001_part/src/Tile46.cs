@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile46 : Tile1
 {
-	public Tile46()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 46;

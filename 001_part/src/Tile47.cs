@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile47 : Tile1
 {
-	public Tile47()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 47;

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile48 : Tile1
 {
-	public Tile48()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 48;

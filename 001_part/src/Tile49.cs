@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile49 : Tile
 {
-	public Tile49()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 49;
@@ -21,33 +17,27 @@ public class Tile49 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num3 = num2 - y;
-		float num4 = tileWidth / 2f + Tile.collisionBuffer;
-		float x = collisionPoint.position.x;
-		float num5 = x - num;
-		if (!(num3 > num4) && !forceSnapTo)
+		float depthBelowTop = tileTopEdge - y;
+		float snapDepth = tileWidth / 2f + Tile.collisionBuffer;
+		if (!(depthBelowTop > snapDepth) && !forceSnapTo)
 		{
 			return false;
 		}
-		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num3 - num4), skaterTransform.position.z);
+		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - snapDepth), skaterTransform.position.z);
 		return true;
 	}
 
 	public override bool CheckSlam(Transform collisionPoint)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = tilePos.y + tileHeight / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float y = collisionPoint.position.y;
-		float num3 = num2 - y;
-		float num4 = tileWidth / 2f + Tile.collisionBuffer + Tile.slamBuffer;
-		float x = collisionPoint.position.x;
-		float num5 = x - num;
+		float depthBelowTop = tileTopEdge - y;
+		float slamDepth = tileWidth / 2f + Tile.collisionBuffer + Tile.slamBuffer;
 		// Any point deeper than half a width plus both buffers slams, whatever its horizontal
 		// position.
-		if (num3 > num4)
+		if (depthBelowTop > slamDepth)
 		{
 			return true;
 		}

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile5 : Tile
 {
-	public Tile5()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 5;
@@ -16,10 +12,10 @@ public class Tile5 : Tile
 
 	public override float GetSlopeAtCollisionPoint(Transform referencePoint)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = referencePoint.position.x - num;
-		float num3 = num2 / tileWidth;
-		return num3 * 45f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
+		float distanceFromLeftEdge = referencePoint.position.x - tileLeftEdge;
+		float fractionAcross = distanceFromLeftEdge / tileWidth;
+		return fractionAcross * 45f;
 	}
 
 	public override bool IsCurvedTile()
@@ -29,24 +25,24 @@ public class Tile5 : Tile
 
 	public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
 	{
-		float num = tilePos.x - tileWidth / 2f;
-		float num2 = tilePos.y + tileHeight / 2f;
+		float tileLeftEdge = tilePos.x - tileWidth / 2f;
+		float tileTopEdge = tilePos.y + tileHeight / 2f;
 		float x = collisionPoint.position.x;
 		float y = collisionPoint.position.y;
-		float num3 = x - num;
-		float num4 = num2 - y;
-		float num5 = num3 / tileWidth;
-		float num6 = num5 * 0.08f;
+		float distanceFromLeftEdge = x - tileLeftEdge;
+		float depthBelowTop = tileTopEdge - y;
+		float fractionAcross = distanceFromLeftEdge / tileWidth;
+		float radiusShrink = fractionAcross * 0.08f;
 		// Circle radius shrinks from 1.5 to 1.42 tile widths left to right.
-		float num7 = (1.5f - num6) * tileWidth;
+		float circleRadius = (1.5f - radiusShrink) * tileWidth;
 		// Measured from the left edge; the square root needs that distance below the radius.
-		float num8 = Mathf.Sqrt(num7 * num7 - num3 * num3) - tileWidth;
-		num8 = tileWidth - num8;
-		if (!(num4 >= num8 + Tile.collisionBuffer) && !forceSnapTo)
+		float surfaceDepth = Mathf.Sqrt(circleRadius * circleRadius - distanceFromLeftEdge * distanceFromLeftEdge) - tileWidth;
+		surfaceDepth = tileWidth - surfaceDepth;
+		if (!(depthBelowTop >= surfaceDepth + Tile.collisionBuffer) && !forceSnapTo)
 		{
 			return false;
 		}
-		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (num4 - (num8 + Tile.collisionBuffer)), skaterTransform.position.z);
+		skaterTransform.position = new Vector3(skaterTransform.position.x, skaterTransform.position.y + (depthBelowTop - (surfaceDepth + Tile.collisionBuffer)), skaterTransform.position.z);
 		return true;
 	}
 }

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Tile50 : Tile1
 {
-	public Tile50()
-	{
-	}
-
 	public override int GetTileID()
 	{
 		return 50;

@@ -19,18 +19,18 @@ public class Tile52 : Tile
         float platformHeightAtThatPosition = collisionPoint.transform.position.y;
         float skaterHeightAtThatPosition = tileTopEdge - platformHeightAtThatPosition;
         // Acount for the height of the skater
-        float skaterHeightThreshhold = this.tileWidth / 2 + Tile.collisionBuffer;
+        float skaterHeightThreshold = this.tileWidth / 2 + Tile.collisionBuffer;
         float xCurrentSkaterPositionRelativeToTile = collisionPoint.transform.position.x - tileLeftEdge;
 
         // forceSnapTo skips the depth test but not the right-half test, so a forced snap on the
         // left half still returns false.
-        if (skaterHeightAtThatPosition > skaterHeightThreshhold || forceSnapTo)
+        if (skaterHeightAtThatPosition > skaterHeightThreshold || forceSnapTo)
         {
             if (xCurrentSkaterPositionRelativeToTile > this.tileWidth / 2)
             {
                 skaterTransform.position = new Vector3(
                 skaterTransform.position.x,
-                skaterTransform.position.y + (skaterHeightAtThatPosition - skaterHeightThreshhold),
+                skaterTransform.position.y + (skaterHeightAtThatPosition - skaterHeightThreshold),
                 skaterTransform.position.z);
                 return true;
             }
@@ -50,12 +50,12 @@ public class Tile52 : Tile
         float platformHeightAtThatPosition = collisionPoint.transform.position.y;
         float skaterHeightAtThatPosition = tileTopEdge - platformHeightAtThatPosition;
         // Acount for the height of the skater
-        float skaterHeightThreshhold = this.tileWidth / 2 + Tile.collisionBuffer + Tile.slamBuffer;
+        float skaterHeightThreshold = this.tileWidth / 2 + Tile.collisionBuffer + Tile.slamBuffer;
         // Flat tile whose surface only counts on the right half. The skater is snapped up by
         // however far the collision point sits below the threshold, keeping x and z.
         float xCurrentSkaterPositionRelativeToTile = collisionPoint.transform.position.x - tileLeftEdge;
 
-        if (skaterHeightAtThatPosition > skaterHeightThreshhold && xCurrentSkaterPositionRelativeToTile > this.tileWidth / 2)
+        if (skaterHeightAtThatPosition > skaterHeightThreshold && xCurrentSkaterPositionRelativeToTile > this.tileWidth / 2)
             return true;
 
         return false;

@@ -18,7 +18,7 @@ public class Tile57 : Tile6
         float platformHeightAtThatPosition = collisionPoint.transform.position.y;
         float skaterHeightAtThatPosition = tileTopEdge - platformHeightAtThatPosition;
         // Acount for the height of the skater
-        float skaterHeightThreshhold = this.tileWidth / 2;
+        float skaterHeightThreshold = this.tileWidth / 2;
 
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float xCurrentSkaterPositionRelativeToTile = collisionPoint.transform.position.x - tileLeftEdge;

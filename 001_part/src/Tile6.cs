@@ -22,15 +22,15 @@ public class Tile6 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         float offset = 0.7f;
         float xAtCollisionDepth = tileLeftEdge + this.tileWidth - (offset);
         // This is the distance past the slope start. Subtracting it lowers the snap one unit per
         // unit of x, which gives the 45 degree fall.
-        float slopeHeightAdjustment = skaterXPositionRelativeToTile - xAtCollisionDepth;
+        float slopeHeightAdjustment = skaterX - xAtCollisionDepth;
 
 
         if (collisionPoint.transform.position.x < xAtCollisionDepth)

@@ -18,23 +18,22 @@ public class Tile61 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         // Distance from the right edge. For tileWidth 1 at x offset 0.75 this is 0.25, so the
         // surface sits 0.25 below the top.
-        float xAtCollisionLine = this.tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float xAtCollisionLine = this.tileWidth - (skaterX - tileLeftEdge);
         // Gap between the collision shapes, added to the surface depth before comparing or
         // snapping.
         float betweenTheShapes = Tile.collisionBuffer + 0.3f;
-        float slopeHeightAdjustment = yDifference - (xAtCollisionLine - betweenTheShapes);
 
 
         // forceSnapTo skips the depth test, but the right-half test still applies.
         if (yDifference >= xAtCollisionLine + betweenTheShapes || forceSnapTo)
         {
-            if (skaterXPositionRelativeToTile - tileLeftEdge > this.tileWidth / 2)
+            if (skaterX - tileLeftEdge > this.tileWidth / 2)
             {
                 skaterTransform.position = new Vector3(
                 skaterTransform.position.x,
@@ -55,18 +54,17 @@ public class Tile61 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = this.tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = this.tileWidth - (skaterX - tileLeftEdge);
         float betweenTheShapes = Tile.collisionBuffer + 0.3f;
-        float slopeHeightAdjustment = yDifference - (xAtCollisionLine - betweenTheShapes);
 
 
         if (yDifference >= xAtCollisionLine + betweenTheShapes + Tile.slamBuffer)
         {
-            if (skaterXPositionRelativeToTile - tileLeftEdge > this.tileWidth / 2)
+            if (skaterX - tileLeftEdge > this.tileWidth / 2)
             {
 
                 return true;

@@ -19,20 +19,19 @@ public class Tile62 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = this.tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = this.tileWidth - (skaterX - tileLeftEdge);
         float betweenTheShapes = Tile.collisionBuffer + 0.3f;
-        float slopeHeightAdjustment = yDifference - (xAtCollisionLine - betweenTheShapes);
 
 
         // forceSnapTo bypasses depth only. A point on the right half returns false even when
         // forced.
         if (yDifference >= xAtCollisionLine + betweenTheShapes || forceSnapTo)
         {
-            if (skaterXPositionRelativeToTile - tileLeftEdge < this.tileWidth / 2)
+            if (skaterX - tileLeftEdge < this.tileWidth / 2)
             {
                 skaterTransform.position = new Vector3(
                 skaterTransform.position.x,

@@ -18,12 +18,12 @@ public class Tile63 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         // Distance from the left edge, so the surface depth grows one unit per unit of x.
-        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+        float xAtCollisionLine = (skaterX - tileLeftEdge);
         // Three sevenths of collisionBuffer. For example, a buffer of 0.7 gives 0.3.
         float betweenTheShapes = Tile.collisionBuffer / 7 * 3;
 
@@ -51,11 +51,11 @@ public class Tile63 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = (skaterX - tileLeftEdge);
         float betweenTheShapes = Tile.collisionBuffer / 7 * 3;
 
 

@@ -19,11 +19,11 @@ public class Tile64 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = (skaterX - tileLeftEdge);
         float betweenTheShapes = Tile.collisionBuffer / 7 * 3;
 
 

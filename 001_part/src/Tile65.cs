@@ -9,7 +9,7 @@ public class Tile65 : Tile
     {
         return 65;
     }
-    public override bool CheckSlam(Transform skaterTransform)
+    public override bool CheckSlam(Transform collisionPoint)
     {
         return true;
     }

@@ -9,7 +9,7 @@ public class Tile66 : Tile
     {
         return 66;
     }
-    public override bool CheckSlam(Transform skaterTransform)
+    public override bool CheckSlam(Transform collisionPoint)
     {
         return true;
     }

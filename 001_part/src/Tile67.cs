@@ -9,7 +9,7 @@ public class Tile67 : Tile
     {
         return 67;
     }
-    public override bool CheckSlam(Transform skaterTransform)
+    public override bool CheckSlam(Transform collisionPoint)
     {
         return true;
     }

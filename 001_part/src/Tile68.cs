@@ -9,7 +9,7 @@ public class Tile68 : Tile
     {
         return 68;
     }
-    public override bool CheckSlam(Transform skaterTransform)
+    public override bool CheckSlam(Transform collisionPoint)
     {
         return true;
     }

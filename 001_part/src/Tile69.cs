@@ -9,7 +9,7 @@ public class Tile69 : Tile
     {
         return 69;
     }
-    public override bool CheckSlam(Transform skaterTransform)
+    public override bool CheckSlam(Transform collisionPoint)
     {
         return true;
     }

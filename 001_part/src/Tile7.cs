@@ -12,9 +12,9 @@ public class Tile7 : Tile
     public override float GetSlopeAtCollisionPoint(Transform referencePoint)
     {
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
-        float skaterXPositionRelativeToTile = referencePoint.position.x;
-        float relativePositionAccrossTile = (skaterXPositionRelativeToTile - tileLeftEdge);
-        float pos = relativePositionAccrossTile / tileWidth;
+        float skaterX = referencePoint.position.x;
+        float relativePositionAcrossTile = (skaterX - tileLeftEdge);
+        float pos = relativePositionAcrossTile / tileWidth;
         // For example, a point at the tile's midpoint gives pos 0.5 and an angle of 22.5.
         float angle = 45 - (pos * 45);
         return angle;
@@ -24,14 +24,14 @@ public class Tile7 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
 
-        float xAtCollisionLine = tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
-        float relativePositionAccrossTile = (skaterXPositionRelativeToTile - tileLeftEdge);
-        float pos = relativePositionAccrossTile / tileWidth;
+        float xAtCollisionLine = tileWidth - (skaterX - tileLeftEdge);
+        float relativePositionAcrossTile = (skaterX - tileLeftEdge);
+        float pos = relativePositionAcrossTile / tileWidth;
         // The radius grows with pos, from 1.41 at the left edge to 1.50 at the right edge. This
         // varies the curve across the tile.
         float xDepthAdjust = (pos) * 0.09f;

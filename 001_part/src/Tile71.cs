@@ -22,12 +22,12 @@ public class Tile71 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
 
-        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+        float xAtCollisionLine = (skaterX - tileLeftEdge);
 
         float yLineAtX = xAtCollisionLine / 2;
         float yDepthHeightAboveGround = Tile.collisionBuffer + Tile.grindDepth;

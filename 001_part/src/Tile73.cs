@@ -22,14 +22,14 @@ public class Tile73 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterY;
         float grindAdjustment = Tile.collisionBuffer + Tile.grindDepth;
         // The flat part ends 2 × (collisionBuffer + grindDepth) before the right edge.
         float xAtCollisionDepth = tileLeftEdge + this.tileWidth - (grindAdjustment * 2);
 
-        float slopeHeightAdjustment = (skaterXPositionRelativeToTile - xAtCollisionDepth) / 2;
+        float slopeHeightAdjustment = (skaterX - xAtCollisionDepth) / 2;
 
 
         if (collisionPoint.transform.position.x < xAtCollisionDepth)

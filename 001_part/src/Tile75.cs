@@ -9,12 +9,12 @@ public class Tile75 : Tile
     {
         return 75;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+        float skaterX = skaterTransform.transform.position.x;
 
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float xDifference = skaterX - tileLeftEdge;
         if (xDifference > tileWidth / 2)
             return true;
 
@@ -29,16 +29,16 @@ public class Tile75 : Tile
     {
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         float heightAtCollision = tileWidth / 2;
 
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+        float skaterX = collisionPoint.transform.position.x;
 
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float xDifference = skaterX - tileLeftEdge;
 
         // Left half: the surface sits tileWidth/2 below the top. The trigger includes grindDepth
         // but the snap target does not.
@@ -80,12 +80,12 @@ public class Tile75 : Tile
     public override bool CheckSlam(Transform collisionPoint)
     {
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float skaterY = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterY;
         float heightAtCollision = tileWidth / 2;
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float skaterX = collisionPoint.transform.position.x;
+        float xDifference = skaterX - tileLeftEdge;
         if (xDifference > tileWidth / 2)
         {
             if (yDifference > heightAtCollision + Tile.slamBuffer + Tile.collisionBuffer - tileWidth / 2)

@@ -9,7 +9,7 @@ public class Tile76 : Tile
     {
         return 76;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         return true;
     }
@@ -21,8 +21,8 @@ public class Tile76 : Tile
     {
 
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float skaterY = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterY;
         float heightAdjust = 0;
 
         if (yDifference > heightAdjust + Tile.collisionBuffer + Tile.grindDepth || forceSnapTo)

@@ -9,12 +9,12 @@ public class Tile77 : Tile
     {
         return 77;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+        float skaterX = skaterTransform.transform.position.x;
 
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float xDifference = skaterX - tileLeftEdge;
         if (xDifference < tileWidth / 2)
             return true;
         return false;
@@ -26,16 +26,16 @@ public class Tile77 : Tile
     public override bool CheckCollision(Transform skaterTransform, Transform collisionPoint, bool forceSnapTo)
     {
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         float heightAtCollision = tileWidth / 2;
 
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
+        float skaterX = collisionPoint.transform.position.x;
 
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float xDifference = skaterX - tileLeftEdge;
 
         // Right half: the surface is tileWidth/2 below the top, plus buffer and grind depth.
         if (xDifference > tileWidth / 2)

@@ -9,7 +9,7 @@ public class Tile78 : Tile
     {
         return 78;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         return true;
     }
@@ -21,8 +21,8 @@ public class Tile78 : Tile
     {
 
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float skaterY = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterY;
         float heightAdjust = 0;
 
         if (yDifference > heightAdjust + Tile.collisionBuffer + Tile.grindDepth || forceSnapTo)
@@ -39,12 +39,12 @@ public class Tile78 : Tile
     public override bool CheckSlam(Transform collisionPoint)
     {
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float skaterY = collisionPoint.transform.position.y;
+        float yDifference = tileTopEdge - skaterY;
         float heightAtCollision = tileWidth / 2;
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float xDifference = skaterXPositionRelativeToTile - tileLeftEdge;
+        float skaterX = collisionPoint.transform.position.x;
+        float xDifference = skaterX - tileLeftEdge;
 
 
         // The width terms cancel out, so this is a plain depth test against collisionBuffer plus

@@ -18,12 +18,12 @@ public class Tile8 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float yDifference = tileTopEdge - skaterY;
         // Distance from the right edge, so the depth shrinks as x increases.
-        float xAtCollisionLine = this.tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float xAtCollisionLine = this.tileWidth - (skaterX - tileLeftEdge);
         float betweenTheShapes = Tile.collisionBuffer + 0.3f;
 
 

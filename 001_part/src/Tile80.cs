@@ -9,7 +9,7 @@ public class Tile80 : Tile
     {
         return 80;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
 
         return true;
@@ -31,11 +31,11 @@ public class Tile80 : Tile
         // tileHeight/2 only on square tiles.
         float tileTopEdge = this.tilePos.y + this.tileWidth / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = (skaterX - tileLeftEdge);
 
         float yDepthHeightAboveGround = Tile.collisionBuffer + Tile.slamBuffer;
 

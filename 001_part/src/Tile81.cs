@@ -9,7 +9,7 @@ public class Tile81 : Tile
     {
         return 81;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
 
         return true;

@@ -9,7 +9,7 @@ public class Tile82 : Tile
     {
         return 82;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         return true;
     }
@@ -23,11 +23,11 @@ public class Tile82 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = tileWidth - (skaterX - tileLeftEdge);
         // Half a unit of drop per unit from the right edge. For tileWidth 2 at the left edge this
         // gives 1.
         float slopeHeightAdjustment = (xAtCollisionLine) / 2;

@@ -9,7 +9,7 @@ public class Tile83 : Tile
     {
         return 83;
     }
-    public override bool IsGrind(Transform collisionPoint)
+    public override bool IsGrind(Transform skaterTransform)
     {
         return true;
     }
@@ -23,11 +23,11 @@ public class Tile83 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
-        float xAtCollisionLine = tileWidth - (skaterXPositionRelativeToTile - tileLeftEdge);
+        float yDifference = tileTopEdge - skaterY;
+        float xAtCollisionLine = tileWidth - (skaterX - tileLeftEdge);
         float slopeHeightAdjustment = (xAtCollisionLine) / 2;
         float grindAdjustment = Tile.collisionBuffer + Tile.grindDepth;
 

@@ -19,11 +19,11 @@ public class Tile85 : Tile
         float tileLeftEdge = this.tilePos.x - this.tileWidth / 2;
         float tileTopEdge = this.tilePos.y + this.tileHeight / 2;
 
-        float skaterXPositionRelativeToTile = collisionPoint.transform.position.x;
-        float skaterYPositionRelativeToTile = collisionPoint.transform.position.y;
+        float skaterX = collisionPoint.transform.position.x;
+        float skaterY = collisionPoint.transform.position.y;
 
-        float xAtCollisionLine = skaterXPositionRelativeToTile - tileLeftEdge;
-        float yDifference = tileTopEdge - skaterYPositionRelativeToTile;
+        float xAtCollisionLine = skaterX - tileLeftEdge;
+        float yDifference = tileTopEdge - skaterY;
         float heightAtCollision = xAtCollisionLine / 2 + tileHeight / 2;
 
         float grindAdjustment = Tile.collisionBuffer;
