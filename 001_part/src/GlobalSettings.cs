@@ -1,5 +1,3 @@
-#region
-
 using PreviewLabs;
 using System;
 using System.Collections;
@@ -8,8 +6,6 @@ using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
-
-#endregion
 
 public class GlobalSettings
 {
@@ -728,7 +724,7 @@ public class GlobalSettings
 		SaveLevelSelectUserData();
 	}
 
-	public static void DeleteGCAvhievements()
+	public static void DeleteGCAchievements()
 	{
 	}
 
@@ -768,8 +764,7 @@ public class GlobalSettings
 
 	public static void LoadCustomGrind()
 	{
-		int @int = PlayerPrefs.GetInt("CUSTOM_GRIND");
-		if (@int == 1)
+		if (PlayerPrefs.GetInt("CUSTOM_GRIND") == 1)
 		{
 			customGrind = true;
 		}
@@ -824,7 +819,7 @@ public class GlobalSettings
 	public static void SaveGhost(int ghostLevelNumber)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		int num = 0;
+		int frameCount = 0;
 		using (BinaryWriter binaryWriter = new BinaryWriter(File.Open("recordfile.bytes", FileMode.Create)))
 		{
 			// Room for the frame count that LoadGhost reads first; it is filled in after the loop.
@@ -838,7 +833,7 @@ public class GlobalSettings
 				{
 					break;
 				}
-				num++;
+				frameCount++;
 				// The text form is built next to the binary one, but it is not written anywhere.
 				stringBuilder.Append(recordGhostPositions[i].x + "," + recordGhostPositions[i].y);
 				stringBuilder.Append("_");
@@ -851,19 +846,19 @@ public class GlobalSettings
 				hasGhostRecording = true;
 				// Five floats per frame, in the same order LoadGhost reads them. The frame index
 				// is written as a float, so it stays exact only while below 2^24 (16,777,216).
-				float[] array = new float[5];
-				array[0] = recordGhostPositions[i].x;
-				array[1] = recordGhostPositions[i].y;
-				array[2] = recordGhostRotations[i].eulerAngles.z;
-				array[3] = recordGhostTimeSlices[i];
-				array[4] = recordGhostFrameIndex[i];
-				foreach (float value in array)
+				float[] frameValues = new float[5];
+				frameValues[0] = recordGhostPositions[i].x;
+				frameValues[1] = recordGhostPositions[i].y;
+				frameValues[2] = recordGhostRotations[i].eulerAngles.z;
+				frameValues[3] = recordGhostTimeSlices[i];
+				frameValues[4] = recordGhostFrameIndex[i];
+				foreach (float value in frameValues)
 				{
 					binaryWriter.Write(value);
 				}
 			}
 			binaryWriter.Seek(0, SeekOrigin.Begin);
-			binaryWriter.Write((float)num);
+			binaryWriter.Write((float)frameCount);
 		}
 		// Runs after the writer is disposed, so the file is closed before the buffers are cleared.
 		FlushRecordedGhost();
@@ -951,42 +946,41 @@ public class GlobalSettings
 		ghostFinishTimeLoaded = 0f;
 		playbackGhostFrameCount = 0;
 		ghostFrameCount = 0;
-		byte[] src = null;
 		TextAsset textAsset = (TextAsset)Resources.Load("RecordingsBIN/Record" + ghostLevelNumber, typeof(TextAsset));
 		if (textAsset == null)
 		{
 			hasGhostRecording = false;
 			return false;
 		}
-		src = textAsset.bytes;
+		byte[] recordingBytes = textAsset.bytes;
 		MemoryStream memoryStream = new MemoryStream();
-		memoryStream.Write(src, 0, src.Length);
+		memoryStream.Write(recordingBytes, 0, recordingBytes.Length);
 		BinaryReader binaryReader = new BinaryReader(memoryStream);
 		memoryStream.Seek(0L, SeekOrigin.Begin);
 		// The first float of the file is the frame count, stored as a float and cast to int. Each
 		// frame after it is five floats in this order: x, y, z rotation in degrees, time slice,
 		// frame index.
-		int num = (int)binaryReader.ReadSingle();
-		float[] array = new float[5];
+		int frameCount = (int)binaryReader.ReadSingle();
+		float[] frameValues = new float[5];
 		// The loop trusts the stored count. A count above 20000 runs past the ghost arrays, and a
 		// file shorter than the count makes ReadSingle throw at end of stream.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < frameCount; i++)
 		{
-			array[0] = binaryReader.ReadSingle();
-			array[1] = binaryReader.ReadSingle();
-			array[2] = binaryReader.ReadSingle();
-			array[3] = binaryReader.ReadSingle();
-			array[4] = binaryReader.ReadSingle();
+			frameValues[0] = binaryReader.ReadSingle();
+			frameValues[1] = binaryReader.ReadSingle();
+			frameValues[2] = binaryReader.ReadSingle();
+			frameValues[3] = binaryReader.ReadSingle();
+			frameValues[4] = binaryReader.ReadSingle();
 			// The z of -1.01 is fixed here and not read from the file.
-			ghostPositions[i] = new Vector3(array[0], array[1], -1.01f);
-			ghostRotations[i] = Quaternion.Euler(0f, 0f, array[2]);
-			ghostTimeSlices[i] = array[3];
-			ghostFrameIndex[i] = (int)array[4];
+			ghostPositions[i] = new Vector3(frameValues[0], frameValues[1], -1.01f);
+			ghostRotations[i] = Quaternion.Euler(0f, 0f, frameValues[2]);
+			ghostTimeSlices[i] = frameValues[3];
+			ghostFrameIndex[i] = (int)frameValues[4];
 			// This is overwritten on every frame, so it ends as the time slice of the last frame
 			// read.
 			ghostFinishTimeLoaded = ghostTimeSlices[i];
 		}
-		ghostNumberOfFrames = num;
+		ghostNumberOfFrames = frameCount;
 		return true;
 	}
 
@@ -1006,26 +1000,26 @@ public class GlobalSettings
 		raceTimesHash = PlayerPrefs.GetString("RACES_HASH");
 		// Each saved block is checked as MD5(text + salt + GetPhoneUniqueID()). Any change to the
 		// text, the salt or the id invalidates every save made before it.
-		string text = Md5Sum(string.Empty + raceTimesText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-		bool flag = false;
+		string computedHash = Md5Sum(string.Empty + raceTimesText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+		bool hashMismatch = false;
 		// On a hash mismatch, every race time is reset to 99999, meaning not yet set. An empty
 		// save also splits to one element and gets the same value.
-		if (!text.Equals(raceTimesHash))
+		if (!computedHash.Equals(raceTimesHash))
 		{
-			flag = true;
+			hashMismatch = true;
 		}
-		string[] array = raceTimesText.Split('_');
+		string[] fields = raceTimesText.Split('_');
 		for (int i = 0; i < numberOfRaces; i++)
 		{
-			if (flag)
+			if (hashMismatch)
 			{
 				raceTimes[i] = 99999f;
 			}
-			else if (array.Length > 1)
+			else if (fields.Length > 1)
 			{
 				// Needs at least numberOfRaces fields. A save holding 2 to 29 fields throws
 				// IndexOutOfRange, and float.Parse uses the current culture.
-				raceTimes[i] = float.Parse(array[i]);
+				raceTimes[i] = float.Parse(fields[i]);
 			}
 			else
 			{
@@ -1044,18 +1038,18 @@ public class GlobalSettings
 		{
 			levelScoresText = PlayerPrefs.GetString("SCORES_" + (i + 1));
 			levelScoresHash = PlayerPrefs.GetString("SCORES_" + (i + 1) + "_HASH");
-			string text = Md5Sum(string.Empty + levelScoresText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-			bool flag = false;
-			if (!text.Equals(levelScoresHash))
+			string computedHash = Md5Sum(string.Empty + levelScoresText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+			bool hashMismatch = false;
+			if (!computedHash.Equals(levelScoresHash))
 			{
-				flag = true;
+				hashMismatch = true;
 			}
-			string[] array = levelScoresText.Split('_');
-			if (array.Length > 1)
+			string[] fields = levelScoresText.Split('_');
+			if (fields.Length > 1)
 			{
 				for (int j = 0; j < numberOfLevelsPerLocation; j++)
 				{
-					if (flag)
+					if (hashMismatch)
 					{
 						levelScores[i, j] = 0;
 					}
@@ -1063,7 +1057,7 @@ public class GlobalSettings
 					{
 						// Each location needs at least numberOfLevelsPerLocation (15) fields, or
 						// this indexing throws.
-						levelScores[i, j] = int.Parse(array[j]);
+						levelScores[i, j] = int.Parse(fields[j]);
 					}
 				}
 				continue;
@@ -1084,25 +1078,25 @@ public class GlobalSettings
 		totalFlags = 0;
 		raceFlagsText = PlayerPrefs.GetString("FLAGS");
 		raceFlagsHash = PlayerPrefs.GetString("FLAGS_HASH");
-		string text = Md5Sum(string.Empty + raceFlagsText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-		bool flag = false;
-		if (!text.Equals(raceFlagsHash))
+		string computedHash = Md5Sum(string.Empty + raceFlagsText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+		bool hashMismatch = false;
+		if (!computedHash.Equals(raceFlagsHash))
 		{
-			flag = true;
+			hashMismatch = true;
 		}
-		string[] array = raceFlagsText.Split('_');
-		if (array.Length > 1)
+		string[] fields = raceFlagsText.Split('_');
+		if (fields.Length > 1)
 		{
 			for (int i = 0; i < numberOfRaces; i++)
 			{
 				// Flags whose text does not match the hash read as 0.
-				if (flag)
+				if (hashMismatch)
 				{
 					raceFlags[i] = 0;
 				}
 				else
 				{
-					raceFlags[i] = int.Parse(array[i]);
+					raceFlags[i] = int.Parse(fields[i]);
 				}
 				totalFlags += raceFlags[i];
 			}
@@ -1129,13 +1123,13 @@ public class GlobalSettings
 		PlayerPrefs.SetString("FLAGS", raceFlagsText);
 		PlayerPrefs.SetString("FLAGS_HASH", raceFlagsHash);
 		PlayerPrefs.Flush();
-		string[] array = raceFlagsText.Split('_');
+		string[] fields = raceFlagsText.Split('_');
 		totalFlags = 0;
-		if (array.Length > 1)
+		if (fields.Length > 1)
 		{
 			for (int j = 0; j < numberOfRaces; j++)
 			{
-				raceFlags[j] = int.Parse(array[j]);
+				raceFlags[j] = int.Parse(fields[j]);
 				totalFlags += raceFlags[j];
 			}
 		}
@@ -1151,26 +1145,26 @@ public class GlobalSettings
 		{
 			achievementText = PlayerPrefs.GetString("ACHIEVEMENTS_" + (i + 1));
 			achievementHash = PlayerPrefs.GetString("ACHIEVEMENTS_" + (i + 1) + "_HASH");
-			string text = Md5Sum(string.Empty + achievementText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-			bool flag = false;
-			if (!text.Equals(achievementHash))
+			string computedHash = Md5Sum(string.Empty + achievementText + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+			bool hashMismatch = false;
+			if (!computedHash.Equals(achievementHash))
 			{
-				flag = true;
+				hashMismatch = true;
 			}
-			string[] array = achievementText.Split('_');
-			if (array.Length <= 1)
+			string[] fields = achievementText.Split('_');
+			if (fields.Length <= 1)
 			{
 				continue;
 			}
 			for (int j = 0; j < numberOfLevelsPerLocation; j++)
 			{
-				if (flag)
+				if (hashMismatch)
 				{
 					achievementValues[i, j] = 0;
 				}
 				else
 				{
-					achievementValues[i, j] = int.Parse(array[j]);
+					achievementValues[i, j] = int.Parse(fields[j]);
 				}
 			}
 		}
@@ -1253,7 +1247,6 @@ public class GlobalSettings
 	/// </summary>
 	public static void AddLevelAchievement(int locationNumber, int levelNumber, int achievementType)
 	{
-		int num = achievementValues[locationNumber - 1, levelNumber - 1];
 		if (!HasAchievement(locationNumber, levelNumber, achievementType))
 		{
 			achievementValues[locationNumber - 1, levelNumber - 1] += achievementType;
@@ -1265,8 +1258,7 @@ public class GlobalSettings
 	/// </summary>
 	public static void AddLevelScore(int locationNumber, int levelNumber, int scoreValue)
 	{
-		int num = levelScores[locationNumber - 1, levelNumber - 1];
-		if (scoreValue > num)
+		if (scoreValue > levelScores[locationNumber - 1, levelNumber - 1])
 		{
 			levelScores[locationNumber - 1, levelNumber - 1] = scoreValue;
 		}
@@ -1280,25 +1272,25 @@ public class GlobalSettings
 
 	public static int GetLocationTotalScore(int locationNumber)
 	{
-		int num = 0;
+		int totalScore = 0;
 		for (int i = 0; i < numberOfLevelsPerLocation; i++)
 		{
-			num += levelScores[locationNumber - 1, i];
+			totalScore += levelScores[locationNumber - 1, i];
 		}
-		return num;
+		return totalScore;
 	}
 
 	public static int GetTotalScore()
 	{
-		int num = 0;
+		int totalScore = 0;
 		for (int i = 0; i < numberOfLocations; i++)
 		{
 			for (int j = 0; j < numberOfLevelsPerLocation; j++)
 			{
-				num += levelScores[i, j];
+				totalScore += levelScores[i, j];
 			}
 		}
-		return num;
+		return totalScore;
 	}
 
 	/// <summary>
@@ -1311,10 +1303,10 @@ public class GlobalSettings
 		{
 			return false;
 		}
-		int num = achievementValues[locationNumber - 1, levelNumber - 1];
+		int earnedAchievements = achievementValues[locationNumber - 1, levelNumber - 1];
 		// Every bit in achievementType must be set, so a combined mask such as 6 needs both SCORE
 		// and LIVES.
-		if ((num & achievementType) == achievementType)
+		if ((earnedAchievements & achievementType) == achievementType)
 		{
 			return true;
 		}
@@ -1336,7 +1328,7 @@ public class GlobalSettings
 	/// </summary>
 	public static int GetTotalAchievementsPercentageForLocation_LITE(int locationNumber)
 	{
-		float num = 0f;
+		float achievementsEarned = 0f;
 		int levelNumber = 1;
 		if (locationNumber == 6)
 		{
@@ -1345,67 +1337,67 @@ public class GlobalSettings
 		}
 		if (HasAchievement(locationNumber, levelNumber, ACHIEVE_TYPE_SCORE))
 		{
-			num += 1f;
+			achievementsEarned += 1f;
 		}
 		if (HasAchievement(locationNumber, levelNumber, ACHIEVE_TYPE_LIVES))
 		{
-			num += 1f;
+			achievementsEarned += 1f;
 		}
 		if (HasAchievement(locationNumber, levelNumber, ACHIEVE_TYPE_TOKENS))
 		{
-			num += 1f;
+			achievementsEarned += 1f;
 		}
-		return (int)(num / ((float)numberOfLevelsPerLocation_LITE * (float)numberOfIngameAchievements) * 100f);
+		return (int)(achievementsEarned / ((float)numberOfLevelsPerLocation_LITE * (float)numberOfIngameAchievements) * 100f);
 	}
 
 	public static int GetTotalNumberOfAchievements()
 	{
-		int num = 0;
+		int achievementCount = 0;
 		for (int i = 0; i < numberOfLocations; i++)
 		{
 			for (int j = 0; j < numberOfLevelsPerLocation; j++)
 			{
 				if (HasAchievement(i + 1, j + 1, ACHIEVE_TYPE_SCORE))
 				{
-					num++;
+					achievementCount++;
 				}
 				if (HasAchievement(i + 1, j + 1, ACHIEVE_TYPE_LIVES))
 				{
-					num++;
+					achievementCount++;
 				}
 				if (HasAchievement(i + 1, j + 1, ACHIEVE_TYPE_TOKENS))
 				{
-					num++;
+					achievementCount++;
 				}
 			}
 		}
-		return num;
+		return achievementCount;
 	}
 
 	public static int GetTotalNumberOfAchievementsForLocation(int locationNumber)
 	{
-		int num = 0;
+		int achievementCount = 0;
 		for (int i = 0; i < numberOfLevelsPerLocation; i++)
 		{
 			if (HasAchievement(locationNumber, i + 1, ACHIEVE_TYPE_SCORE))
 			{
-				num++;
+				achievementCount++;
 			}
 			if (HasAchievement(locationNumber, i + 1, ACHIEVE_TYPE_LIVES))
 			{
-				num++;
+				achievementCount++;
 			}
 			if (HasAchievement(locationNumber, i + 1, ACHIEVE_TYPE_TOKENS))
 			{
-				num++;
+				achievementCount++;
 			}
 		}
-		return num;
+		return achievementCount;
 	}
 
 	public static bool IsRetinaAspect()
 	{
-		if (GetDeviceScreenWidth() == DEVICE_RETINA)
+		if (GetDeviceScreenType() == DEVICE_RETINA)
 		{
 			return true;
 		}
@@ -1414,7 +1406,7 @@ public class GlobalSettings
 
 	public static bool IsNonRetinaDevice()
 	{
-		if (GetDeviceScreenWidth() == DEVICE_NORMAL)
+		if (GetDeviceScreenType() == DEVICE_NORMAL)
 		{
 			return true;
 		}
@@ -1444,7 +1436,7 @@ public class GlobalSettings
 
 	public static bool IsIpadAspect()
 	{
-		if (GetDeviceScreenWidth() == DEVICE_IPAD)
+		if (GetDeviceScreenType() == DEVICE_IPAD)
 		{
 			return true;
 		}
@@ -1455,7 +1447,7 @@ public class GlobalSettings
 	/// Classifies the screen by its exact pixel area. Width times height is the same in both
 	/// orientations, but any other resolution gives DEVICE_UNKNOWN.
 	/// </summary>
-	public static int GetDeviceScreenWidth()
+	public static int GetDeviceScreenType()
 	{
 		if (Screen.width * Screen.height == 786432)
 		{
@@ -1597,14 +1589,14 @@ public class GlobalSettings
 		UTF8Encoding uTF8Encoding = new UTF8Encoding();
 		byte[] bytes = uTF8Encoding.GetBytes(strToEncrypt);
 		MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-		byte[] array = mD5CryptoServiceProvider.ComputeHash(bytes);
-		string text = string.Empty;
-		for (int i = 0; i < array.Length; i++)
+		byte[] hashBytes = mD5CryptoServiceProvider.ComputeHash(bytes);
+		string hexDigest = string.Empty;
+		for (int i = 0; i < hashBytes.Length; i++)
 		{
 			// Repeated string concatenation over the 16 digest bytes.
-			text += Convert.ToString(array[i], 16).PadLeft(2, '0');
+			hexDigest += Convert.ToString(hashBytes[i], 16).PadLeft(2, '0');
 		}
-		return text.PadLeft(32, '0');
+		return hexDigest.PadLeft(32, '0');
 	}
 
 	public static string GetLocationText()
@@ -1686,23 +1678,22 @@ public class GlobalSettings
 	/// </summary>
 	public static void SaveLevelSelectUserData(bool savingInGame)
 	{
-		int value = 0;
-		int value2 = 0;
-		int value3 = 0;
+		int autoModeValue = 0;
+		int soundEnabledValue = 0;
+		int showControlsValue = 0;
 		int value4 = 0;
-		int value5 = 0;
-		int value6 = 0;
+		int useSkaterValue = 0;
 		if (levelSelectAutoMode)
 		{
-			value = 1;
+			autoModeValue = 1;
 		}
 		if (showControls)
 		{
-			value3 = 1;
+			showControlsValue = 1;
 		}
 		if (soundEnabled)
 		{
-			value2 = 1;
+			soundEnabledValue = 1;
 		}
 		if (liteMode)
 		{
@@ -1710,7 +1701,7 @@ public class GlobalSettings
 		}
 		if (useSkater)
 		{
-			value5 = 1;
+			useSkaterValue = 1;
 		}
 		PlayerPrefs.SetInt("LEVEL_SELECT_CURRENT_LEVEL", levelSelectCurrentLevelNumber);
 		PlayerPrefs.SetInt("LEVEL_SELECT_NUMBER_OF_LIVES", levelSelectNumberOfLives);
@@ -1722,15 +1713,15 @@ public class GlobalSettings
 		PlayerPrefs.SetFloat("LEVEL_SELECT_CURRENT_CHECKPOINT_Y", levelSelectCurrentCheckpointYPos);
 		if (!savingInGame)
 		{
-			PlayerPrefs.SetInt("LEVEL_SELECT_AUTO_MODE", value);
+			PlayerPrefs.SetInt("LEVEL_SELECT_AUTO_MODE", autoModeValue);
 			PlayerPrefs.SetInt("AUDIO_VOLUME", value4);
 			PlayerPrefs.SetInt("TAPJOY_COINS", tapjoyCoinsCount);
-			PlayerPrefs.SetInt("SHOW_CONTROLS", value3);
-			PlayerPrefs.SetInt("SOUND_ENABLED", value2);
+			PlayerPrefs.SetInt("SHOW_CONTROLS", showControlsValue);
+			PlayerPrefs.SetInt("SOUND_ENABLED", soundEnabledValue);
 			PlayerPrefs.SetFloat("SOUND_VOLUME", soundVolume);
 			PlayerPrefs.SetInt("TIMES_PLAYED2", timesPlayed);
 			PlayerPrefs.SetString("PLAYER_NAME", currentPlayerName);
-			PlayerPrefs.SetInt("USE_SKATER", value5);
+			PlayerPrefs.SetInt("USE_SKATER", useSkaterValue);
 		}
 		PlayerPrefs.Flush();
 	}
@@ -1759,11 +1750,11 @@ public class GlobalSettings
 
 	public static void LoadLevelSelectUserData()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
-		int num5 = 0;
+		int showControlsValue = 0;
+		int soundEnabledValue = 0;
+		int autoModeValue = 0;
+		int reachedTourEndValue = 0;
+		int useSkaterValue = 0;
 		int num6 = 0;
 		int num7 = 0;
 		int num8 = 0;
@@ -1788,8 +1779,8 @@ public class GlobalSettings
 			purchasedRace = true;
 		}
 		menuCurrentPanelNumber = PlayerPrefs.GetInt("MENU_PANEL_NUMBER");
-		num4 = PlayerPrefs.GetInt("HALF_WAY");
-		if (num4 == 0)
+		reachedTourEndValue = PlayerPrefs.GetInt("HALF_WAY");
+		if (reachedTourEndValue == 0)
 		{
 			reachedTourEnd = false;
 		}
@@ -1801,15 +1792,15 @@ public class GlobalSettings
 		levelSelectCurrentScoreHash = PlayerPrefs.GetString("LSCSCH");
 		// Here the loaded int is converted to float and then to string, which gives the same text
 		// as the int the save hashed.
-		string str = Md5Sum(string.Empty + levelSelectCurrentScore + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-		if (!str.Equals(levelSelectCurrentScoreHash))
+		string computedScoreHash = Md5Sum(string.Empty + levelSelectCurrentScore + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+		if (!computedScoreHash.Equals(levelSelectCurrentScoreHash))
 		{
 			levelSelectCurrentScore = 0f;
 		}
 		levelSelectNumberOfLives = PlayerPrefs.GetInt("LEVEL_SELECT_NUMBER_OF_LIVES");
 		levelSelectNumberOfLivesHash = PlayerPrefs.GetString("LSNLVH");
-		string text = Md5Sum(string.Empty + levelSelectNumberOfLives + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
-		if (!text.Equals(text))
+		string computedLivesHash = Md5Sum(string.Empty + levelSelectNumberOfLives + "YOUR_SAVE_SALT" + GetPhoneUniqueID());
+		if (!computedLivesHash.Equals(computedLivesHash))
 		{
 			levelSelectNumberOfLives = 0;
 		}
@@ -1825,10 +1816,10 @@ public class GlobalSettings
 		levelSelectCurrentCheckpointYPos = PlayerPrefs.GetFloat("LEVEL_SELECT_CURRENT_CHECKPOINT_Y");
 		levelSelectTokensCollectedTotal = PlayerPrefs.GetInt("LEVEL_SELECT_TOKENS_TOTAL");
 		levelSelectTokensCollectedLevel = PlayerPrefs.GetInt("LEVEL_SELECT_TOKENS_LEVEL");
-		num = PlayerPrefs.GetInt("SHOW_CONTROLS");
-		num2 = PlayerPrefs.GetInt("SOUND_ENABLED");
-		num5 = PlayerPrefs.GetInt("USE_SKATER");
-		num3 = PlayerPrefs.GetInt("LEVEL_SELECT_AUTO_MODE");
+		showControlsValue = PlayerPrefs.GetInt("SHOW_CONTROLS");
+		soundEnabledValue = PlayerPrefs.GetInt("SOUND_ENABLED");
+		useSkaterValue = PlayerPrefs.GetInt("USE_SKATER");
+		autoModeValue = PlayerPrefs.GetInt("LEVEL_SELECT_AUTO_MODE");
 		soundVolume = PlayerPrefs.GetFloat("SOUND_VOLUME");
 		timesPlayed = PlayerPrefs.GetInt("TIMES_PLAYED2");
 		// The AUDIO_VOLUME key holds the lite-mode flag written by SaveLevelSelectUserData; it is
@@ -1852,7 +1843,7 @@ public class GlobalSettings
 		scoreManualHash = PlayerPrefs.GetString("MSCH");
 		levelSelectLevelStartScore = PlayerPrefs.GetInt("LEVEL_SELECT_LEVEL_START_SCORE");
 		levelSelectLevelSlamCount = PlayerPrefs.GetInt("LEVEL_SELECT_LEVEL_SLAM_COUNT");
-		if (num3 == 1)
+		if (autoModeValue == 1)
 		{
 			levelSelectAutoMode = true;
 		}
@@ -1860,7 +1851,7 @@ public class GlobalSettings
 		{
 			levelSelectAutoMode = false;
 		}
-		if (num == 1)
+		if (showControlsValue == 1)
 		{
 			showControls = true;
 		}
@@ -1868,7 +1859,7 @@ public class GlobalSettings
 		{
 			showControls = false;
 		}
-		if (num2 == 1)
+		if (soundEnabledValue == 1)
 		{
 			soundEnabled = true;
 		}
@@ -1884,7 +1875,7 @@ public class GlobalSettings
 		{
 			liteMode = false;
 		}
-		if (num5 == 1)
+		if (useSkaterValue == 1)
 		{
 			useSkater = true;
 		}
@@ -2003,30 +1994,30 @@ public class GlobalSettings
 	/// </summary>
 	public static void SetTransformRelativeToCorner(GUICorner theCorner, float xPaddingScreenPixels, float yPaddingScreenPixels, Transform theTransform, Camera theCamera)
 	{
-		Vector3 zero = Vector3.zero;
+		Vector3 cornerPosition = Vector3.zero;
 		float z = theTransform.position.z;
 		if (theCorner == GUICorner.CORNER_TOP_LEFT)
 		{
-			zero = theCamera.ScreenToWorldPoint(new Vector3(0f, theCamera.pixelHeight, theCamera.nearClipPlane));
-			zero = new Vector3(zero.x + xPaddingScreenPixels, zero.y - yPaddingScreenPixels, zero.z);
+			cornerPosition = theCamera.ScreenToWorldPoint(new Vector3(0f, theCamera.pixelHeight, theCamera.nearClipPlane));
+			cornerPosition = new Vector3(cornerPosition.x + xPaddingScreenPixels, cornerPosition.y - yPaddingScreenPixels, cornerPosition.z);
 		}
 		else if (theCorner == GUICorner.CORNER_TOP_RIGHT)
 		{
-			zero = theCamera.ScreenToWorldPoint(new Vector3(theCamera.pixelWidth, theCamera.pixelHeight, theCamera.nearClipPlane));
-			zero = new Vector3(zero.x - xPaddingScreenPixels, zero.y - yPaddingScreenPixels, zero.z);
+			cornerPosition = theCamera.ScreenToWorldPoint(new Vector3(theCamera.pixelWidth, theCamera.pixelHeight, theCamera.nearClipPlane));
+			cornerPosition = new Vector3(cornerPosition.x - xPaddingScreenPixels, cornerPosition.y - yPaddingScreenPixels, cornerPosition.z);
 		}
 		else if (theCorner == GUICorner.CORNER_BOTTOM_LEFT)
 		{
 			// The bottom-left corner uses viewport coordinates (0,0). This gives the same corner
 			// as screen (0,0) when the camera covers the full screen.
-			zero = theCamera.ViewportToWorldPoint(new Vector3(0f, 0f, theCamera.nearClipPlane));
-			zero = new Vector3(zero.x + xPaddingScreenPixels, zero.y + yPaddingScreenPixels, zero.z);
+			cornerPosition = theCamera.ViewportToWorldPoint(new Vector3(0f, 0f, theCamera.nearClipPlane));
+			cornerPosition = new Vector3(cornerPosition.x + xPaddingScreenPixels, cornerPosition.y + yPaddingScreenPixels, cornerPosition.z);
 		}
 		else if (theCorner == GUICorner.CORNER_BOTTOM_RIGHT)
 		{
-			zero = theCamera.ScreenToWorldPoint(new Vector3(theCamera.pixelWidth, 0f, theCamera.nearClipPlane));
-			zero = new Vector3(zero.x - xPaddingScreenPixels, zero.y + yPaddingScreenPixels, zero.z);
+			cornerPosition = theCamera.ScreenToWorldPoint(new Vector3(theCamera.pixelWidth, 0f, theCamera.nearClipPlane));
+			cornerPosition = new Vector3(cornerPosition.x - xPaddingScreenPixels, cornerPosition.y + yPaddingScreenPixels, cornerPosition.z);
 		}
-		theTransform.position = new Vector3(zero.x, zero.y, z);
+		theTransform.position = new Vector3(cornerPosition.x, cornerPosition.y, z);
 	}
 }

@@ -42,11 +42,11 @@ public class LevelSetup : MonoBehaviour {
 	private ArrayList 		uvs;
 	private ArrayList 		tris;
 	private int  			vertCount;
-	private GameObject 		obj;
+	private GameObject 		meshObject;
 	public  Material 		tileMaterial;
 	public  Material 		backgroundMaterial;
 	/// <summary>
-	/// Always true in the shown code. When false, the per-level global lists keep their old
+	/// Always true. When false, the per-level global lists keep their old
 	/// contents and spawned movers are skipped, but tiles are still drawn.
 	/// </summary>
 	private bool 			addMovingObjects 	= true;
@@ -100,11 +100,11 @@ public class LevelSetup : MonoBehaviour {
 		tris 			= new ArrayList(20000);
 		vertCount 		= 0;
 		
-		if(obj != null)
+		if(meshObject != null)
 		{
-			Destroy(obj);
+			Destroy(meshObject);
 		}
-		obj 			= new GameObject("MapMesh");
+		meshObject 			= new GameObject("MapMesh");
 		
 		checkPoints 	= new ArrayList();
 		finishPoints 	= new ArrayList();
@@ -165,21 +165,21 @@ public class LevelSetup : MonoBehaviour {
 	/// </summary>
 	private void BuildMesh()
 	{
-		obj = new GameObject();
-		obj.AddComponent(typeof(MeshRenderer));
-        obj.renderer.sharedMaterial = tileMaterial;
-		obj.renderer.sharedMaterial.mainTexture.filterMode = FilterMode.Bilinear;
-		obj.renderer.sharedMaterial.mainTexture.anisoLevel = 0;
+		meshObject = new GameObject();
+		meshObject.AddComponent(typeof(MeshRenderer));
+        meshObject.renderer.sharedMaterial = tileMaterial;
+		meshObject.renderer.sharedMaterial.mainTexture.filterMode = FilterMode.Bilinear;
+		meshObject.renderer.sharedMaterial.mainTexture.anisoLevel = 0;
 		
-        obj.renderer.sharedMaterial.shader = fastShader;
+        meshObject.renderer.sharedMaterial.shader = fastShader;
 		
-		MeshFilter filter 	= obj.AddComponent(typeof(MeshFilter)) as MeshFilter;
-		Mesh m 				= new Mesh();
-		filter.mesh 		= m;
-		m.vertices			= ArrayListToVector3(verts);
-		m.uv				= ArrayListToVector2(uvs);
-		m.triangles			= ArrayListToInt(tris);
-		m.RecalculateNormals();
+		MeshFilter filter 	= meshObject.AddComponent(typeof(MeshFilter)) as MeshFilter;
+		Mesh mesh 				= new Mesh();
+		filter.mesh 		= mesh;
+		mesh.vertices			= ArrayListToVector3(verts);
+		mesh.uv				= ArrayListToVector2(uvs);
+		mesh.triangles			= ArrayListToInt(tris);
+		mesh.RecalculateNormals();
 	}
 	
 	private int [] ArrayListToInt(ArrayList targetList)
@@ -247,14 +247,14 @@ public class LevelSetup : MonoBehaviour {
 		// height is split in two.
 		int lengthWide 		= tilesWide/divideWide;
 		int lengthHigh 		= tilesHigh/divideHigh;
-		for(int run = 0; run < divideHigh; run ++)
+		for(int segmentRow = 0; segmentRow < divideHigh; segmentRow ++)
 		{
-			for(int runb = 0; runb < divideWide; runb ++)
+			for(int segmentColumn = 0; segmentColumn < divideWide; segmentColumn ++)
 			{
-				int startWide = lengthWide * runb;
+				int startWide = lengthWide * segmentColumn;
 				int endWide   = startWide + lengthWide;
 				
-				int startHigh = lengthHigh * run;
+				int startHigh = lengthHigh * segmentRow;
 				int endHigh   = startHigh + lengthHigh;
 				LoadMapSegment(startWide, startHigh, endWide, endHigh);
 			}
@@ -600,7 +600,7 @@ public class LevelSetup : MonoBehaviour {
 						if(thisLocationNumber == 2)
 						{
 							boulderInstanceMasterLocal = carMaster;
-							// carCount is not reset in the shown code, so car colours cycle across
+							// carCount is never reset here, so car colours cycle across
 							// segments and reloads. For example, the first car after a start at 0
 							// has count 1 and gets red.
 							carCount ++;

@@ -232,7 +232,7 @@ public class MenuScript_B : MonoBehaviour {
 
         // Outside the DEVICE_IPAD width, the back and page buttons move 30 units outward before
         // being pinned to their corners.
-        if (GlobalSettings.GetDeviceScreenWidth() == GlobalSettings.DEVICE_IPAD)
+        if (GlobalSettings.GetDeviceScreenType() == GlobalSettings.DEVICE_IPAD)
         {
             Debug.Log("IPAAAAAAAAD");
             //iPad
@@ -272,12 +272,12 @@ public class MenuScript_B : MonoBehaviour {
 
         // Panel 5 is the race menu and panels 1-4 are locations. The race panel keeps the last
         // location unchanged.
-        if(GlobalSettings.menuCurrentPanelNumber != 5){ //make sure it's not race mode selected.
+        if(GlobalSettings.menuCurrentPanelNumber != GlobalSettings.racePanelNumber){ //make sure it's not race mode selected.
             GlobalSettings.levelSelectCurrentLocationNumber = GlobalSettings.menuCurrentPanelNumber; }
 
         DisableAllCameras();
 
-        if(GlobalSettings.menuCurrentPanelNumber == 5)
+        if(GlobalSettings.menuCurrentPanelNumber == GlobalSettings.racePanelNumber)
         {
             SetMenuMode(MENU_RACE);
 
@@ -316,7 +316,7 @@ public class MenuScript_B : MonoBehaviour {
         // For panel 5 it reaches SetRacePage a second time and reuses the buttons made above.
         SetMenuLevelSelectMode(GlobalSettings.menuCurrentPanelNumber);
 
-        if(GlobalSettings.GetDeviceScreenWidth() == GlobalSettings.DEVICE_IPAD){
+        if(GlobalSettings.GetDeviceScreenType() == GlobalSettings.DEVICE_IPAD){
             iPadMode = true;
         }
 
@@ -372,11 +372,11 @@ public class MenuScript_B : MonoBehaviour {
                 debugText.text = "Create:"+Time.time;
                 GlobalSettings.shownBanner = false;
 
-                float sf = MobclixAndroid.getScreenDensity();
+                float screenDensity = MobclixAndroid.getScreenDensity();
                 // This centres a 320-wide banner scaled by screen density. 320/2 is integer
                 // division and gives 160. For example, width 800 and density 1.5 give x = 400 -
                 // 160*1.5 = 160.
-                MobclixAndroid.createBanner(MobclixAndroidAd.Phone_320x53, Screen.width/2-320/2*sf, 0);
+                MobclixAndroid.createBanner(MobclixAndroidAd.Phone_320x53, Screen.width/2-320/2*screenDensity, 0);
             }
             else
             {
@@ -462,8 +462,8 @@ public class MenuScript_B : MonoBehaviour {
 		float xPos = 0;
 		float yPos = 0;
 		bool locked = true;
-        int lockedNumber = 0;
-        int rowCount =0;
+        int levelIndex = 0;
+        int locationIndex =0;
 
         for(int i=0;i<2;i++)
         {
@@ -472,14 +472,14 @@ public class MenuScript_B : MonoBehaviour {
 
             for(int j=0;j<4;j++)
             {
-                rowCount = i;
+                locationIndex = i;
 
-                lockedNumber = j;
+                levelIndex = j;
                 
                 // A slot is unlocked when its row's location has more unlocked levels than the
                 // column index. With 3 unlocked in location 2, buttons 5-7 open and button 8 is
                 // locked.
-                if(GlobalSettings.numberOfLevelsUnlocked[rowCount] > lockedNumber)
+                if(GlobalSettings.numberOfLevelsUnlocked[locationIndex] > levelIndex)
                 {
                     locked = false;
                 }
@@ -580,7 +580,7 @@ public class MenuScript_B : MonoBehaviour {
         // This is the overall race index of the first slot on the page. Page 1 starts at 0 and
         // page 2 at 15, so slot 0 on page 2 is race 16. It is unlocked only when
         // numberOfRacesUnlocked is at least 16.
-        int levelNumberUnlocked = (pageNumber-1) * 15;
+        int raceIndex = (pageNumber-1) * 15;
 		float xPos = 0;
 		float yPos = 0;
 		bool locked = true;
@@ -592,7 +592,7 @@ public class MenuScript_B : MonoBehaviour {
             
 			for(int j=0; j<5; j++){
 
-                if(GlobalSettings.numberOfRacesUnlocked > levelNumberUnlocked)
+                if(GlobalSettings.numberOfRacesUnlocked > raceIndex)
                 {
                     locked = false;
                 }
@@ -623,13 +623,13 @@ public class MenuScript_B : MonoBehaviour {
 					new Vector3(raceButtonNumber_MASTER.position.x + xPos, raceButtonNumber_MASTER.position.y + yPos, raceButtonNumber_MASTER.position.z),
 					raceButtonNumber_MASTER.rotation);
 
-                    Debug.Log("BUG: levelCreatedNumber:"+levelNumberUnlocked);
+                    Debug.Log("BUG: levelCreatedNumber:"+raceIndex);
                 }
 
 				TextMesh mesh = (TextMesh)raceNumbers[levelsCreatedCount].GetComponent("TextMesh");
                 // The number is rewritten on every call because the same object shows race n on
                 // page 1 and n+15 on page 2.
-                mesh.text = ""+(levelNumberUnlocked+1);
+                mesh.text = ""+(raceIndex+1);
                 mesh.renderer.material.color = new Color(0.2f,0.22f,0.2f);
 
 			} else {
@@ -649,7 +649,7 @@ public class MenuScript_B : MonoBehaviour {
                     }
 			}
 			
-            levelNumberUnlocked++;
+            raceIndex++;
 			levelsCreatedCount++;
 			} //for
 		} //for
@@ -754,16 +754,16 @@ public class MenuScript_B : MonoBehaviour {
 
         float xPadding = 90f;
         float yPadding = -85;
-	float xPaddingOne = raceButton_MASTER.position.x-21;
-	float yPaddingOne= raceButton_MASTER.position.y-19;
-	float xPaddingTwo = raceButton_MASTER.position.x-0.76f;
-	float yPaddingTwo = raceButton_MASTER.position.y-19;
-	float xPaddingThree = raceButton_MASTER.position.x+19.50f;
-	float yPaddingThree = raceButton_MASTER.position.y-19;
+	float flag1XBase = raceButton_MASTER.position.x-21;
+	float flag1YBase= raceButton_MASTER.position.y-19;
+	float flag2XBase = raceButton_MASTER.position.x-0.76f;
+	float flag2YBase = raceButton_MASTER.position.y-19;
+	float flag3XBase = raceButton_MASTER.position.x+19.50f;
+	float flag3YBase = raceButton_MASTER.position.y-19;
 		
         // This uses the same page offset as CreateRaceButtons. Slots 0-14 map to races 1-15 on
         // page 1 and 16-30 on page 2, while the flag arrays are indexed by slot.
-        int levelNumberUnlocked = (GlobalSettings.currentRacePageNumber-1) * 15;
+        int raceNumber = (GlobalSettings.currentRacePageNumber-1) * 15;
 
         int raceCreatedCount = 0;
 
@@ -771,7 +771,7 @@ public class MenuScript_B : MonoBehaviour {
         {
             for(int j=0;j<5;j++)
             {
-                levelNumberUnlocked++;
+                raceNumber++;
 
                 float zPositionOne = 9999999f;
                 float zPositionTwo = 9999999f;
@@ -779,29 +779,29 @@ public class MenuScript_B : MonoBehaviour {
 
                 // raceFlags is zero-based by overall race, hence the -1 after the increment at the
                 // top of the loop.
-                if(GlobalSettings.raceFlags[levelNumberUnlocked-1] == 1){
+                if(GlobalSettings.raceFlags[raceNumber-1] == 1){
                     zPositionOne = achievementFlag1Master.position.z;
                 }
-                else if(GlobalSettings.raceFlags[levelNumberUnlocked-1] == 2){
+                else if(GlobalSettings.raceFlags[raceNumber-1] == 2){
                     zPositionOne = achievementFlag1Master.position.z;
                     zPositionTwo = achievementFlag2Master.position.z;
                 }
-                else if(GlobalSettings.raceFlags[levelNumberUnlocked-1] == 3){
+                else if(GlobalSettings.raceFlags[raceNumber-1] == 3){
                     zPositionOne = achievementFlag1Master.position.z;
                     zPositionTwo = achievementFlag2Master.position.z;
                     zPositionThree = achievementFlag3Master.position.z;
                 }
 
-                float xPosOne = xPaddingOne + (j*xPadding);
-                float yPosOne = yPaddingOne + (i*yPadding);
-                float xPosTwo = xPaddingTwo + (j*xPadding);
+                float xPosOne = flag1XBase + (j*xPadding);
+                float yPosOne = flag1YBase + (i*yPadding);
+                float xPosTwo = flag2XBase + (j*xPadding);
                 // The middle flag sits 8 units lower than the other two. In row 1 it lands at
-                // yPaddingTwo - 93.
-                float yPosTwo = yPaddingTwo + (i*yPadding-8);
-                float xPosThree = xPaddingThree + (j*xPadding);
-                float yPosThree = yPaddingThree + (i*yPadding);
+                // flag2YBase - 93.
+                float yPosTwo = flag2YBase + (i*yPadding-8);
+                float xPosThree = flag3XBase + (j*xPadding);
+                float yPosThree = flag3YBase + (i*yPadding);
 
-                if(GlobalSettings.raceFlags[levelNumberUnlocked-1] >= 1){
+                if(GlobalSettings.raceFlags[raceNumber-1] >= 1){
                     if(achievementFlag1List[raceCreatedCount] == null){
                         achievementFlag1List[raceCreatedCount] = (Transform)Instantiate(achievementFlag1Master,
                             achievementFlag1Master.position, achievementFlag1Master.rotation);
@@ -814,7 +814,7 @@ public class MenuScript_B : MonoBehaviour {
                     HideGUIButton(achievementFlag1List[raceCreatedCount]);
                 }
 
-                if(GlobalSettings.raceFlags[levelNumberUnlocked-1] >= 2){
+                if(GlobalSettings.raceFlags[raceNumber-1] >= 2){
                     if(achievementFlag2List[raceCreatedCount] == null){
                         achievementFlag2List[raceCreatedCount] = (Transform)Instantiate(achievementFlag2Master,
                             achievementFlag2Master.position, achievementFlag2Master.rotation);
@@ -825,7 +825,7 @@ public class MenuScript_B : MonoBehaviour {
                     HideGUIButton(achievementFlag2List[raceCreatedCount]);
                 }
 
-                if(GlobalSettings.raceFlags[levelNumberUnlocked-1] >= 3){
+                if(GlobalSettings.raceFlags[raceNumber-1] >= 3){
                     if(achievementFlag3List[raceCreatedCount] == null){
                         achievementFlag3List[raceCreatedCount] = (Transform)Instantiate(achievementFlag3Master,
                             achievementFlag3Master.position, achievementFlag3Master.rotation);
@@ -902,16 +902,16 @@ public class MenuScript_B : MonoBehaviour {
         float achievementTokenYBase = achievementTokenMaster.position.y + yOffset;
 
         int levelsCreatedCount = 0;
-        int rowCount =0;
-        int lockedNumber =1;
+        int locationNumber =0;
+        int levelNumber =1;
 
         for(int i=0;i<2;i++)
         {
 	        for(int j=0;j<4;j++){
 
                 levelsCreatedCount++;
-                rowCount = i+1;
-                lockedNumber = j+1;
+                locationNumber = i+1;
+                levelNumber = j+1;
 
                 float achievementLivesZ = 9999999f;
                 float achievementLivesXPos = achievementLivesXBase + (j*xPadding);
@@ -926,7 +926,7 @@ public class MenuScript_B : MonoBehaviour {
 
 				// HasAchievement takes a 1-based location (the grid row) and a 1-based level
 				// within it (the column). An icon is cloned only when earned.
-				if(GlobalSettings.HasAchievement(rowCount,lockedNumber,GlobalSettings.ACHIEVE_TYPE_LIVES))
+				if(GlobalSettings.HasAchievement(locationNumber,levelNumber,GlobalSettings.ACHIEVE_TYPE_LIVES))
 				{
 		                achievementLivesZ = achievementLivesMaster.position.z;
                     achievementLivesList.Add ( (Transform)Instantiate(achievementLivesMaster,
@@ -935,7 +935,7 @@ public class MenuScript_B : MonoBehaviour {
 		        }
 
                 float achievementScoreZ = 9999999f;
-                if(GlobalSettings.HasAchievement(rowCount,lockedNumber,GlobalSettings.ACHIEVE_TYPE_SCORE))
+                if(GlobalSettings.HasAchievement(locationNumber,levelNumber,GlobalSettings.ACHIEVE_TYPE_SCORE))
                 {
 		            achievementScoreZ = achievementScoreMaster.position.z;
 
@@ -944,7 +944,7 @@ public class MenuScript_B : MonoBehaviour {
                         achievementScoreMaster.rotation) );
                 }
                 
-                if(GlobalSettings.HasAchievement(rowCount,lockedNumber,GlobalSettings.ACHIEVE_TYPE_TOKENS))
+                if(GlobalSettings.HasAchievement(locationNumber,levelNumber,GlobalSettings.ACHIEVE_TYPE_TOKENS))
                 {
 		            achievementTokenZ = achievementTokenMaster.position.z;
 
@@ -1072,7 +1072,7 @@ public class MenuScript_B : MonoBehaviour {
             levelSelectBackground.renderer.material.color = new Color(1f,0.4f,0.3f,1);
             levelSelectTitle.renderer.material = levelSelectLocation4Material;
         }
-        else if(locationNumber == 5){
+        else if(locationNumber == GlobalSettings.racePanelNumber){
 
             raceBackground.renderer.material.color = new Color(0.6f,0.45f,0.8f,1);
 
@@ -1315,14 +1315,14 @@ public class MenuScript_B : MonoBehaviour {
 		}
 	}
 	
-	void ShowGUIButton(Transform buttonToHide){
+	void ShowGUIButton(Transform buttonToShow){
 		
-		if(buttonToHide == null) return;
+		if(buttonToShow == null) return;
 		
 		// Only elements already shifted past -200 move back, so showing a visible element leaves
 		// it where it is.
-		if(buttonToHide.position.x < -200){
-			buttonToHide.position = new Vector3(buttonToHide.position.x+99999, buttonToHide.position.y, buttonToHide.position.z);
+		if(buttonToShow.position.x < -200){
+			buttonToShow.position = new Vector3(buttonToShow.position.x+99999, buttonToShow.position.y, buttonToShow.position.z);
 		}
 	}
 	
@@ -1676,13 +1676,13 @@ public class MenuScript_B : MonoBehaviour {
 	}
 	
 	bool CheckButtonHit(Transform buttonCheck){
-		Vector2 fp = Input.mousePosition;
+		Vector2 tapPosition = Input.mousePosition;
         
-        RaycastHit WTF;
+        RaycastHit hit;
 		// The ray comes from Camera.main, not from the menu camera that SetMenuMode enabled.
 		// Elements moved by HideGUIButton lie off to the side and are not under the tap.
-		if (Physics.Raycast(Camera.main.ScreenPointToRay(fp), out WTF)){
-        	Transform objectHit = WTF.transform;
+		if (Physics.Raycast(Camera.main.ScreenPointToRay(tapPosition), out hit)){
+        	Transform objectHit = hit.transform;
 			// Locked slots are null in levelSelectButtons and raceButtons, so they never match. A
 			// tap on a locked button counts as a tap outside and plays no sound.
 			if(objectHit.Equals(buttonCheck)) return true;
