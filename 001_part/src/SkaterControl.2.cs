@@ -319,7 +319,7 @@ public partial class SkaterControl : MonoBehaviour
 
         
         //Credits for those who finished the game...
-        if (!GlobalSettings.raceMode && levelNumberAtStart == 15 && locationNumberAtStart == 4)
+        if (!GlobalSettings.raceMode && levelNumberAtStart == GlobalSettings.numberOfLevelsPerLocation && locationNumberAtStart == GlobalSettings.numberOfLocations)
         {
             showCredits = true;
         }
@@ -688,7 +688,7 @@ public partial class SkaterControl : MonoBehaviour
                         {
                             //going down a hill...
 
-                            float magicNumber = 45 / angle;
+                            float inverseSlope = 45 / angle;
 
                             // The speed gain grows with the slope angle. At 45 degrees the full
                             // downSlopeSpeedGain is added per second. The y speed then follows the
@@ -696,14 +696,14 @@ public partial class SkaterControl : MonoBehaviour
                             // -5.
                             moveVector.x += (downSlopeSpeedGain * (angle / 45) * currentDelta);
 
-                            moveVector.y = moveVector.x / -magicNumber;
+                            moveVector.y = moveVector.x / -inverseSlope;
 
                         }
                         else if (angle < -5)
                         {
                             //going up a hill...
 
-                            float magicNumber = 45 / angle;
+                            float inverseSlope = 45 / angle;
 
                             // The angle is negative here, so decreaseX is negative and slows the
                             // rider. The y line then makes y positive, which climbs.
@@ -711,7 +711,7 @@ public partial class SkaterControl : MonoBehaviour
 
                             moveVector.x += decreaseX;
 
-                            moveVector.y = moveVector.x / -magicNumber;
+                            moveVector.y = moveVector.x / -inverseSlope;
 
                         }
                         else //on flat

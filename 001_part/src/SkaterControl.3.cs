@@ -10,9 +10,6 @@ public partial class SkaterControl : MonoBehaviour
 												 mainCamera.position.y + endgameMenuParentCameraOffsetY,
 												 mainCamera.position.z);
 
-		float menuAnimStartX = 0.0f;
-		float menuAnimStartY = 0.0f;
-
 		if (currentMenuMode == MENU_RACE_LOST)
 		{
 		}

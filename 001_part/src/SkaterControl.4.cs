@@ -498,19 +498,19 @@ public partial class SkaterControl : MonoBehaviour {
 	/// </summary>
 	private bool CheckReachedCheckpoint(){
 		
-		Vector2 tPos = GetCurrentTileIndex();
+		Vector2 skaterTile = GetCurrentTileIndex();
 		
 		for(int i=0; i < levelSetupScript.checkPoints.Count; i++){
 			
-			Vector2 tileAtI = (Vector2)levelSetupScript.checkPoints[i];
+			Vector2 checkpointTile = (Vector2)levelSetupScript.checkPoints[i];
 			
 			//we're testing the checkpoint AABB squares for each checkpoint square level designer selected
 			//they're iterated through and if the player's position is within the square, they got the checkpoint
 			
-			if(tPos.x >= tileAtI.x && tPos.x < tileAtI.x + 2f
-				&& tPos.y <= tileAtI.y && tPos.y > tileAtI.y - 5f){
+			if(skaterTile.x >= checkpointTile.x && skaterTile.x < checkpointTile.x + 2f
+				&& skaterTile.y <= checkpointTile.y && skaterTile.y > checkpointTile.y - 5f){
 				
-				Vector2 newPos = GetTilePositionFromXY(tileAtI.x, tileAtI.y);
+				Vector2 newPos = GetTilePositionFromXY(checkpointTile.x, checkpointTile.y);
 				
 				if(GlobalSettings.levelSelectMode){
 				
@@ -538,14 +538,14 @@ public partial class SkaterControl : MonoBehaviour {
 	/// </summary>
 	private bool CheckReachedFinish(){
 		
-		Vector2 tPos = GetCurrentTileIndex();
+		Vector2 skaterTile = GetCurrentTileIndex();
 		
 		for(int i=0; i < levelSetupScript.finishPoints.Count; i++){
 			
-			Vector2 tileAtI = (Vector2)levelSetupScript.finishPoints[i];
+			Vector2 finishTile = (Vector2)levelSetupScript.finishPoints[i];
 			
 			//just check for an xpos greater than and at the same time a ypos that is closeish
-			if(tPos.x > tileAtI.x && Mathf.Abs(tPos.y - tileAtI.y) < 4){
+			if(skaterTile.x > finishTile.x && Mathf.Abs(skaterTile.y - finishTile.y) < 4){
 				return true;	
 			}
 		}
@@ -821,17 +821,17 @@ public partial class SkaterControl : MonoBehaviour {
 								}
 								
 								//Note: As we have a +x vector to the right, +y vector up the screen, the angle calculations are a bit odd than normal
-								Vector3 testVec1 = new Vector3(1.0f, 0, 0);
-								Vector3 testVec2 = new Vector3(swipeEndPos.x - startSwipePos.x, swipeEndPos.y - startSwipePos.y, 0);
+								Vector3 xAxis = new Vector3(1.0f, 0, 0);
+								Vector3 swipeVector = new Vector3(swipeEndPos.x - startSwipePos.x, swipeEndPos.y - startSwipePos.y, 0);
 								// Vector3.Angle gives 0 to 180 from the +x axis with no sign, so
-								// startedOnTop tells up from down; the bands are 25, 65, 115 and
+								// swipedUp tells up from down; the bands are 25, 65, 115 and
 								// 155 degrees.
-								float angle = Vector3.Angle(testVec1, testVec2);
+								float angle = Vector3.Angle(xAxis, swipeVector);
 								
 								//if the end y is over the start y on screen
-								bool startedOnTop = false;
+								bool swipedUp = false;
 								if(swipeEndPos.y > startSwipePos.y){
-									startedOnTop = true;	
+									swipedUp = true;	
 								}
 								
 								if(canDoTrick && GlobalSettings.useSkater){
@@ -841,7 +841,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 25 && angle <= 65){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_KICKFLIP);
 											SetJoystickPosition(JOY_NORTH_EAST);
 										}
@@ -860,7 +860,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 65 && angle <= 115){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_NOLLIE_POPSHUV);
 											SetJoystickPosition(JOY_NORTH);
 										}
@@ -872,7 +872,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 115 && angle <= 155){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_NOLLIEFLIP);
 											SetJoystickPosition(JOY_NORTH_WEST);
 										}
@@ -898,7 +898,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 25 && angle <= 65){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_TAILWHIP);
 											SetJoystickPosition(JOY_NORTH_EAST);
 										}
@@ -913,7 +913,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 65 && angle <= 115){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_BARSPIN);
 											SetJoystickPosition(JOY_NORTH);
 										}
@@ -925,7 +925,7 @@ public partial class SkaterControl : MonoBehaviour {
 									}
 									else if(angle > 115 && angle <= 155){
 										
-										if(startedOnTop){
+										if(swipedUp){
 											DoTrick(TRICK_BACKFLIP);
 											
 											//do a full backflip once

@@ -602,8 +602,7 @@ public partial class SkaterControl : MonoBehaviour {
 			// and a combo list that we've done in the past; when we
 			// end the combo we add that combo into the combo list for
 			// the combo bonuses if there are any
-			string currentList = ArrayListToString(currentComboList);
-			comboList.Add(currentList);
+			comboList.Add(ArrayListToString(currentComboList));
 
 			// we want to clear the current combo list for counting
 			// the next combo
@@ -881,7 +880,6 @@ public partial class SkaterControl : MonoBehaviour {
 		
 		Vector2 currentIndex = GetCurrentTileIndex();
 		
-		float originalX = collisionPoint.position.x;
 		bool useFunkySlope = false;
 		
 		// Tiles are checked column by column ahead, and within each column downward; the first
@@ -905,7 +903,7 @@ public partial class SkaterControl : MonoBehaviour {
 				
 				Tile checkTile = GetTileAtIndex(tileX,tileY,true);
 				if( checkTile != null ) {
-					float originalX2 = collisionPoint.position.x;
+					float originalX = collisionPoint.position.x;
 					// The collision point is moved temporarily to sample the slope at that column,
 					// then put back.
 					collisionPoint.position = new Vector3(collisionPoint.position.x+moveAmount,collisionPoint.position.y,
@@ -921,7 +919,7 @@ public partial class SkaterControl : MonoBehaviour {
 					}
 					
 					// reset
-					collisionPoint.position = new Vector3(originalX2,collisionPoint.position.y,collisionPoint.position.z);
+					collisionPoint.position = new Vector3(originalX,collisionPoint.position.y,collisionPoint.position.z);
 					
 					if( slopeAngle != 0 && !tileIsRealFunky ) {
 						rotationTilesAway = d;

@@ -92,7 +92,7 @@ private void UpdateRotation(float rotationAmount, int tileID)
 
 private Vector2 GetCurrentTileIndex()
 {
-    return GetCurrentTileIndex(0);
+    return GetCurrentTileIndex(POINT_MID);
 }
 
 private Vector2 GetCurrentTileIndex(int pointID)
@@ -108,23 +108,23 @@ private Vector2 GetCurrentTileIndex(int pointID)
         skaterRearPoint = theSkater.Find("LeftPoint");
     }
 
-    Transform theTran = skaterMidPoint;
+    Transform contactPoint = skaterMidPoint;
 
     // Any pointID other than 0 or 1 falls back to the midpoint.
-    if(pointID == 0)
+    if(pointID == POINT_MID)
     {
-        theTran = skaterMidPoint;
+        contactPoint = skaterMidPoint;
     }
-    if(pointID == 1)
+    if(pointID == POINT_REAR)
     {
-        theTran = skaterRearPoint;
+        contactPoint = skaterRearPoint;
     }
 
     // Adds half a tile in x and takes half a tile off in y before dividing, so the index flips at
     // tile edges and not at tile centres. Y is negated because map rows grow downward as world y
     // falls. Example: width 1, x = 2.6 gives (int)3.1 = 3.
-    float xPos = theTran.position.x + (GlobalSettings.tileWidth / 2.0f);
-    float yPos = theTran.position.y - (GlobalSettings.tileHeight / 2.0f);
+    float xPos = contactPoint.position.x + (GlobalSettings.tileWidth / 2.0f);
+    float yPos = contactPoint.position.y - (GlobalSettings.tileHeight / 2.0f);
 
     // A cast to int truncates toward zero, so positions just left of or above the origin still map
     // to index 0 and do not go negative.
@@ -134,10 +134,10 @@ private Vector2 GetCurrentTileIndex(int pointID)
     return new Vector2(tileCoordX, tileCoordY);
 }
 
-private Vector2 GetTileIndexByCoords(float xp, float yp)
+private Vector2 GetTileIndexByCoords(float worldX, float worldY)
 {
-    float xPos = xp + (GlobalSettings.tileWidth / 2.0f);
-    float yPos = yp - (GlobalSettings.tileHeight / 2.0f);
+    float xPos = worldX + (GlobalSettings.tileWidth / 2.0f);
+    float yPos = worldY - (GlobalSettings.tileHeight / 2.0f);
 
     int tileCoordX = (int)(xPos / tileWidth);
     int tileCoordY = ((int)(yPos / tileHeight)) * -1;
@@ -145,12 +145,12 @@ private Vector2 GetTileIndexByCoords(float xp, float yp)
     return new Vector2(tileCoordX, tileCoordY);
 }
 
-private Vector2 GetTilePositionFromXY(float xp, float yp)
+private Vector2 GetTilePositionFromXY(float tileX, float tileY)
 {
-    float xPos = xp * tileWidth;
+    float xPos = tileX * tileWidth;
     // This is the inverse of the index maths for a rider standing on the tile: half the rider's
     // height up, less the collision buffer.
-    float yPos = yp * -tileHeight + (GlobalSettings.skaterHeight / 2.0f) - Tile.collisionBuffer;
+    float yPos = tileY * -tileHeight + (GlobalSettings.skaterHeight / 2.0f) - Tile.collisionBuffer;
 
     return new Vector2(xPos, yPos);
 }
@@ -172,10 +172,10 @@ private void FindCurrentTiles()
 /// <summary>
 /// checkSlams is not used in this method.
 /// </summary>
-private Tile GetTileAtIndex(int xPos, int yPos, bool checkSlams)
+private Tile GetTileAtIndex(int tileX, int tileY, bool checkSlams)
 {
-    int x = xPos;
-    int y = yPos;
+    int x = tileX;
+    int y = tileY;
 
     // The map is indexed [row, column], so GetLength(1) bounds x and GetLength(0) bounds y.
     // Out-of-range and non-positive entries mean no tile.
@@ -865,7 +865,7 @@ private void UpdateSkaterFrames()
     {
         UpdatePushTrick(raceLostFrames);
     }
-    else if(currentTrick != 0)
+    else if(currentTrick != TRICK_NONE)
     {
         SetSkaterFrame(rollingFrame);
     }
@@ -1017,18 +1017,16 @@ private void ResetMovingItems()
     // reset themselves only in locations 2 and 3.
     for(int i = 0; i < GlobalSettings.boulderStartPositions.Count; i++)
     {
-        Transform obs = (Transform)GlobalSettings.boulderList[i];
+        Transform movingObject = (Transform)GlobalSettings.boulderList[i];
 
-        obs.position = (Vector3)GlobalSettings.boulderStartPositions[i];
-
-        Transform testObs=  obs;
+        movingObject.position = (Vector3)GlobalSettings.boulderStartPositions[i];
 
         if(locationNumberForObjects == 2 ||
            locationNumberForObjects == 3)
         {
-            if(testObs.tag.Equals("car"))
+            if(movingObject.tag.Equals("car"))
             {
-                currentCar = (Car)testObs.GetComponent(typeof(Car));
+                currentCar = (Car)movingObject.GetComponent(typeof(Car));
 
                 currentCar.ResetPosition();
             }
@@ -1037,9 +1035,9 @@ private void ResetMovingItems()
 
     for(int i = 0; i < GlobalSettings.ghoulList.Count; i++)
     {
-        Transform tran = (Transform)GlobalSettings.ghoulList[i];
+        Transform ghoulTransform = (Transform)GlobalSettings.ghoulList[i];
 
-        ghoulScriptObject = (GhoulScript)tran.GetComponent(typeof(GhoulScript));
+        ghoulScriptObject = (GhoulScript)ghoulTransform.GetComponent(typeof(GhoulScript));
 
         ghoulScriptObject.ResetPosition();
 
@@ -1048,9 +1046,9 @@ private void ResetMovingItems()
 
     for(int i = 0; i < GlobalSettings.pitchForkList.Count; i++)
     {
-        Transform tran = (Transform)GlobalSettings.pitchForkList[i];
+        Transform pitchForkTransform = (Transform)GlobalSettings.pitchForkList[i];
 
-        pitchForkScriptObject = (PitchForkScript)tran.GetComponent(typeof(PitchForkScript));
+        pitchForkScriptObject = (PitchForkScript)pitchForkTransform.GetComponent(typeof(PitchForkScript));
 
         pitchForkScriptObject.ResetPosition();
 
