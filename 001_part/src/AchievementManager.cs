@@ -1,11 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds no state or behaviour; the empty constructor is its only member.
+/// Holds no state or behaviour.
 /// </summary>
 public class AchievementManager
 {
-	public AchievementManager ()
-	{
-	}
 }

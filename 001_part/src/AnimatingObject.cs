@@ -41,10 +41,10 @@ public class AnimatingObject : MonoBehaviour {
 	
 	void DrawFrame(int frameToDraw)
 	{
-		float sortaU = 0;
-		float sortaV = 0;
-		float sortaX = 0;
-		float sortaY = 0;
+		float frameLeft = 0;
+		float frameTop = 0;
+		float frameRight = 0;
+		float frameBottom = 0;
 		
 		// Frames are numbered row by row from the top-left, tilesAcross per row; with 2 across,
 		// frame 3 is tileX 1, tileY 1.
@@ -52,18 +52,18 @@ public class AnimatingObject : MonoBehaviour {
 		int tileY = frameToDraw / (int)tilesAcross;
 		
 		
-		sortaU = tileX * tileWidth;
-		sortaV = tileY * tileHeight;
+		frameLeft = tileX * tileWidth;
+		frameTop = tileY * tileHeight;
 		
-		sortaX = sortaU + tileWidth;
-		sortaY = sortaV + tileHeight;
+		frameRight = frameLeft + tileWidth;
+		frameBottom = frameTop + tileHeight;
 		
 		
 		// V is flipped because texture V runs bottom-up, and both axes divide by the sheet width,
 		// so the sheet must be square. Frame 3 with 83x110 tiles on 256 gives offset (0.324,
 		// 0.141).
-		transform.renderer.sharedMaterial.mainTextureOffset = new Vector2((float)sortaU / (float)tileSheetPixelWidth, ((float)tileSheetPixelWidth - (float)sortaY) / (float)tileSheetPixelWidth);
+		transform.renderer.sharedMaterial.mainTextureOffset = new Vector2(frameLeft / tileSheetPixelWidth, (tileSheetPixelWidth - frameBottom) / tileSheetPixelWidth);
 		// This writes the shared material, so every object using it shows the same frame.
-		transform.renderer.sharedMaterial.mainTextureScale = new Vector2(((float)sortaX - (float)sortaU) / tileSheetPixelWidth, ((float)sortaY - (float)sortaV) / tileSheetPixelWidth);
+		transform.renderer.sharedMaterial.mainTextureScale = new Vector2((frameRight - frameLeft) / tileSheetPixelWidth, (frameBottom - frameTop) / tileSheetPixelWidth);
 	}
 }

@@ -108,7 +108,7 @@ public class EndGameScript : MonoBehaviour {
 	{
 		if(GlobalSettings.soundEnabled == true)
 		{
-			audioObj.audio.volume = (float)GlobalSettings.soundVolume/100.0f * 1.0f;
+			audioObj.audio.volume = GlobalSettings.soundVolume/100.0f * 1.0f;
 			audioObj.audio.Play();
 		}
 		

@@ -43,9 +43,9 @@ public class FlurryAndroidEventStuff : MonoBehaviour {
 	public static void StartFlurrySession()
 	{
 		// A missing key reads as 0, so the first start stores 1.
-		int c = PlayerPrefs.GetInt("STARTEDFLURRYCOUNT");
-        c += 1;
-        PlayerPrefs.SetInt("STARTEDFLURRYCOUNT", c);
+		int startedCount = PlayerPrefs.GetInt("STARTEDFLURRYCOUNT");
+        startedCount += 1;
+        PlayerPrefs.SetInt("STARTEDFLURRYCOUNT", startedCount);
 		
 		startedFlurrySession = true;
 		
@@ -58,9 +58,9 @@ public class FlurryAndroidEventStuff : MonoBehaviour {
 		// twice.
 		if(startedFlurrySession == true)
 		{
-			int c = PlayerPrefs.GetInt("ENDEDFLURRYCOUNT");
-	        c += 1;
-	        PlayerPrefs.SetInt("ENDEDFLURRYCOUNT", c);
+			int endedCount = PlayerPrefs.GetInt("ENDEDFLURRYCOUNT");
+	        endedCount += 1;
+	        PlayerPrefs.SetInt("ENDEDFLURRYCOUNT", endedCount);
 			
 			FlurryAndroid.onEndSession();
 			
@@ -75,18 +75,18 @@ public class FlurryAndroidEventStuff : MonoBehaviour {
 	/// </summary>
 	void OnApplicationPause()
 	{
-		int c = PlayerPrefs.GetInt("PAUSECOUNT");
-        c += 1;
-        PlayerPrefs.SetInt("PAUSECOUNT", c);
+		int pauseCount = PlayerPrefs.GetInt("PAUSECOUNT");
+        pauseCount += 1;
+        PlayerPrefs.SetInt("PAUSECOUNT", pauseCount);
 		
 		EndFlurrySession();
 	}
 	
 	void OnApplicationQuit()
 	{
-		int c = PlayerPrefs.GetInt("QUITCOUNT");
-        c += 1;
-        PlayerPrefs.SetInt("QUITCOUNT", c);
+		int quitCount = PlayerPrefs.GetInt("QUITCOUNT");
+        quitCount += 1;
+        PlayerPrefs.SetInt("QUITCOUNT", quitCount);
 		
 		EndFlurrySession();
 	}

@@ -4,7 +4,7 @@ using System.Collections;
 
 /// <summary>
 /// Starts loading the game scene asynchronously as soon as this scene begins. The dot animation and
-/// spinning image are in UpdateDUD, which the shown code never calls.
+/// spinning image are in UpdateDUD, which nothing calls.
 /// </summary>
 public class LoadingSceneScript : MonoBehaviour {
 

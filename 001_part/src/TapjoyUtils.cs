@@ -29,8 +29,8 @@ public class TapjoyUtils : MonoBehaviour {
 		tapjoyLog.CallStatic("enableLogging", true);
 		
 		// Init Unity Player and Activity
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		
 		// Init Tapjoy Connect library
 		tapjoyConnect = new AndroidJavaClass("com.tapjoy.TapjoyConnect");
