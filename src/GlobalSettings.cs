@@ -824,7 +824,7 @@ public class GlobalSettings
 		{
 			// Room for the frame count that LoadGhost reads first; it is filled in after the loop.
 			binaryWriter.Write(0f);
-			for (int i = 0; i < 20000; i++)
+			for (int i = 0; i < recordGhostPositions.Length; i++)
 			{
 				// A frame whose x is exactly 0 marks the end of the recording, so a real frame at
 				// x == 0 cuts the save short there. This relies on FlushRecordedGhost having
